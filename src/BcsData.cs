@@ -227,7 +227,8 @@ namespace BizCardSecretary
 				if ( _textMask != "" )
 				{
 					// The mask becomes LIKE '%mask%' and is tested against each listed text field,
-					// joined by OR.
+					// joined by OR. The OR group is parenthesized so the owner condition applies to
+					// all of it.
 					String	dqniTextMask = String.Format( "LIKE '%{0}%'", _textMask.Replace( "'", "''" ) );
 
 					if ( filter != "" )
@@ -237,7 +238,7 @@ namespace BizCardSecretary
 
 					filter += String.Format
 					(
-						"{0} {16} OR {1} {16} OR {2} {16} OR {3} {16} OR {4} {16} OR {5} {16} OR {6} {16} OR {7} {16} OR {8} {16} OR {9} {16} OR {10} {16} OR {11} {16} OR {12} {16} OR {13} {16} OR {14} {16} OR {15} {16}"
+						"({0} {16} OR {1} {16} OR {2} {16} OR {3} {16} OR {4} {16} OR {5} {16} OR {6} {16} OR {7} {16} OR {8} {16} OR {9} {16} OR {10} {16} OR {11} {16} OR {12} {16} OR {13} {16} OR {14} {16} OR {15} {16})"
 					,	FILENAME, NAME, NAME_YOMI, COMPANY, COMPANY_YOMI, DEPARTMENT, TITLE, PHONE, FAX, EMAIL, URL, POSTCODE, ADDRESS, ADDRESS_BUILDING, MOBILE, NOTE
 					,	dqniTextMask
 					);
@@ -387,13 +388,13 @@ namespace BizCardSecretary
 			DateTime now = DateTime.Now;
 
 			// The name is built from the local time to the second, under DocumentPath\img.
-			String basePath = String.Format( "{0}\\img\\{1:0000}{2:00}{3:00}_{4:00}{5:00}{6:00}.jpg"
-											, Properties.Settings.Default.DocumentPath
-											, now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second );
+			String basePath = Path.Combine( Properties.Settings.Default.DocumentPath, "img"
+											, String.Format( "{0:0000}{1:00}{2:00}_{3:00}{4:00}{5:00}.jpg"
+											, now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second ) );
 			String fileName = basePath;
 			int index = 1;
 
-			String basePathWoExt = String.Format( "{0}\\{1}", Path.GetDirectoryName( basePath ), Path.GetFileNameWithoutExtension( basePath ) );
+			String basePathWoExt = Path.Combine( Path.GetDirectoryName( basePath ), Path.GetFileNameWithoutExtension( basePath ) );
 			// Within the same second, later names take _1, _2 and so on; for example, if X.jpg
 			// exists, X_1.jpg is tried next.
 			while ( File.Exists( fileName ) )

@@ -77,7 +77,7 @@ namespace BizCardSecretary
         /// </summary>
         public BcsImage()
         {
-            this._tempFileName = string.Format(@"{0}\temp.bmp", Path.GetTempPath());
+            this._tempFileName = Path.Combine(Path.GetTempPath(), "temp.bmp");
             this._fileStream = null;
             this._bmp = null;
             this._jpegFileName = "";

@@ -853,10 +853,7 @@ namespace BizCardSecretary
             int selectedRowsCount = dataGridView.SelectedRows.Count;
 
             // image
-            string resourcePath = string.Format(
-                @"{0}\hisyocard_new.jpg",
-                Application.StartupPath
-            );
+            string resourcePath = Path.Combine( Application.StartupPath, "hisyocard_new.jpg" );
 
             RotateFlipType rotateFlipType = RotateFlipType.RotateNoneFlipNone;
 

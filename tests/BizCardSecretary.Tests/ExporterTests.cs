@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Xml;
+using Xunit;
+
+namespace BizCardSecretary.Tests
+{
+    public class ExporterTests
+    {
+        /// <summary>2件の名刺を書き出し、ReportProgress の報告を集める</summary>
+        static List<KeyValuePair<int, object>> ExportTwoCards(IExporter exporter, string file)
+        {
+            BcsData data = TestData.NewTable<BcsData>();
+            data.Open(TestData.NewFile("bcsdata.xml"));
+            Dictionary<string, object> first = TestData.Card("山田太郎", "テルサ商事", "");
+            first.Add(BcsData.EMAIL, "taro@example.com");
+            data.CreateData(first, BcsData.Status.Downloaded);
+            data.CreateData(TestData.Card("佐藤花子", "", ""), BcsData.Status.Downloaded);
+
+            List<KeyValuePair<int, object>> reports = new List<KeyValuePair<int, object>>();
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.ProgressChanged += (s, e) => reports.Add(new KeyValuePair<int, object>(e.ProgressPercentage, e.UserState));
+
+            exporter.FileName = file;
+            Assert.True(exporter.OpenStream());
+            foreach (DataRow row in data.Rows)
+            {
+                Assert.True(exporter.ExportOneLine(worker, row), exporter.ErrorMessage);
+            }
+            exporter.CloseStream();
+            return reports;
+        }
+
+        static void AssertAddFlagReports(List<KeyValuePair<int, object>> reports, BcsData.Status flag)
+        {
+            Assert.Equal(2, reports.Count);
+            foreach (KeyValuePair<int, object> report in reports)
+            {
+                Assert.Equal(BackgroundWorkerCommands.AddFlag, report.Key);
+                Assert.Equal(flag, ((IDictionary<string, object>)report.Value)["InternalStatus"]);
+            }
+        }
+
+        [Fact]
+        public void VcfExportWritesOneCardPerRowInShiftJis()
+        {
+            string file = TestData.NewFile(".vcf");
+            List<KeyValuePair<int, object>> reports = ExportTwoCards(new VcfExporter(), file);
+
+            List<string> lines = new List<string>(File.ReadAllLines(file, Encoding.GetEncoding("shift_jis")));
+            Assert.Equal(2, lines.FindAll(line => line == "BEGIN:VCARD").Count);
+            Assert.Equal(2, lines.FindAll(line => line == "END:VCARD").Count);
+            Assert.Contains("N;CHARSET=SHIFT_JIS:山田太郎", lines);
+            Assert.Contains("ORG;CHARSET=SHIFT_JIS:テルサ商事", lines);
+            Assert.Contains("EMAIL;TYPE=INTERNAT:taro@example.com", lines);
+            Assert.Contains("N;CHARSET=SHIFT_JIS:佐藤花子", lines);
+            AssertAddFlagReports(reports, BcsData.Status.VcfExported);
+        }
+
+        [Fact]
+        public void ContactXmlExportWritesOneItemPerRow()
+        {
+            string file = TestData.NewFile(".xml");
+            List<KeyValuePair<int, object>> reports = ExportTwoCards(new XmlExporter(), file);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("c", "http://www.xmlns.org/2002/ContactXML");
+            Assert.Equal(2, doc.SelectNodes("/c:ContactXML/c:ContactXMLItem", ns).Count);
+            Assert.Contains("山田太郎", doc.DocumentElement.InnerText);
+            Assert.Contains("taro@example.com", doc.DocumentElement.InnerText);
+            AssertAddFlagReports(reports, BcsData.Status.XmlExported);
+        }
+    }
+}
