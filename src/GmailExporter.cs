@@ -149,7 +149,7 @@ namespace BizCardSecretary
                 webclient.Encoding = System.Text.Encoding.GetEncoding("utf-8");
                 webclient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
                 string     httpBody = string.Format("client_id={0}&client_secret={1}&refresh_token={2}&grant_type=refresh_token", CLIENT_ID, CLIENT_SECRET, Properties.Settings.Default.GoogleRefreshToken);
-                string     jsonBody = webclient.UploadString("https://accounts.google.com/o/oauth2/token", httpBody);
+                string     jsonBody = webclient.UploadString(Properties.Settings.Default.GoogleOAuthUrl + "/token", httpBody);
                 // A null result means the body was not parseable JSON. A non-object JSON value
                 // fails the cast instead, and both end in the catch below.
                 Hashtable  jsonhash = (Hashtable)JSON.JsonDecode(jsonBody);
@@ -220,7 +220,7 @@ namespace BizCardSecretary
                 webclient.Headers.Add("GData-Version: 3.0");
                 // Here the token goes in the query string. Group creation and contact upload send
                 // it in an Authorization header instead.
-                string      uri          = string.Format("https://www.google.com/m8/feeds/groups/default/full?access_token={0}", _authToken);
+                string      uri          = string.Format("{0}/groups/default/full?access_token={1}", Properties.Settings.Default.GoogleFeedsUrl, _authToken);
                 string      responseBody = webclient.DownloadString(uri);
                 XmlDocument doc          = new XmlDocument();
                 // With no resolver, a DTD or external entity in the response is not fetched.
@@ -311,7 +311,7 @@ namespace BizCardSecretary
                     webclient.Headers.Add("GData-Version", "3.0");
                     webclient.Headers.Add("Authorization", string.Format("Bearer {0}", _authToken));
                     webclient.Headers.Add("Content-Type", "application/atom+xml; charset=UTF-8; type=feed");
-                    string      responseBody = webclient.UploadString("https://www.google.com/m8/feeds/groups/default/full", doc.OuterXml);
+                    string      responseBody = webclient.UploadString(Properties.Settings.Default.GoogleFeedsUrl + "/groups/default/full", doc.OuterXml);
                     XmlDocument responseXml  = new XmlDocument();
                     responseXml.XmlResolver = null;
                     responseXml.LoadXml(responseBody);
@@ -515,7 +515,7 @@ namespace BizCardSecretary
                 webclient.Headers.Add("Content-Type", "application/atom+xml; charset=UTF-8; type=feed");
                 // The response body is discarded. Success means only that UploadString did not
                 // throw, which WebClient does for an error status.
-                webclient.UploadString("https://www.google.com/m8/feeds/contacts/default/full", doc.OuterXml);
+                webclient.UploadString(Properties.Settings.Default.GoogleFeedsUrl + "/contacts/default/full", doc.OuterXml);
 
                 // The status is not written to the row here. It is handed through ReportProgress
                 // as an AddFlag command with the row's ID, so the ProgressChanged handler applies

@@ -278,6 +278,30 @@ namespace BizCardSecretary.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://accounts.google.com/o/oauth2")]
+        public global::System.String GoogleOAuthUrl {
+            get {
+                return ((global::System.String)(this["GoogleOAuthUrl"]));
+            }
+            set {
+                this["GoogleOAuthUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.google.com/m8/feeds")]
+        public global::System.String GoogleFeedsUrl {
+            get {
+                return ((global::System.String)(this["GoogleFeedsUrl"]));
+            }
+            set {
+                this["GoogleFeedsUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public global::System.Boolean UseProxy {
             get {
