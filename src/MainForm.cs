@@ -343,9 +343,14 @@ namespace BizCardSecretary
         {
             // These codes come from Downloader.Download and must match it: 1 is an error, 15 is a
             // rejected item, 20 is new data, 21 is a replacement, 22 is ignored, and 23 is a Gmail
-            // sync for a row ID.
+            // sync for a row ID. 10 comes from GmailExporter during that sync and marks the row.
             switch ( e.ProgressPercentage )
             {
+                case 10: // Gmail直送済みの印
+                    Dictionary<string, object> flag = (Dictionary<string, object>)e.UserState;
+                    BcsData.Instance.ReplaceData( flag, (BcsData.Status)flag["InternalStatus"] );
+                    break;
+
                 case 1: // エラーメッセージ
                     MsgBox.ShowError( this, (string)e.UserState );
                     break;

@@ -112,9 +112,7 @@ namespace BizCardSecretary.Tests
         {
             TestData.OpenInstances();
             DieselServer.Server server = StandIn.Server;
-            string code = StandIn.AuthorizationCode();
-            string json = new System.Net.WebClient().UploadString(Settings.Default.GoogleOAuthUrl + "/token", "code=" + code + "&grant_type=authorization_code");
-            Settings.Default.GoogleRefreshToken = (string)((System.Collections.Hashtable)JSON.JsonDecode(json))["refresh_token"];
+            StandIn.SignInToGoogle();
             Settings.Default.GmailGroupName = "名刺";
 
             string id = BcsData.Instance.CreateData(TestData.Card("山田太郎", "テルサ商事", ""), BcsData.Status.Downloaded);

@@ -18,7 +18,7 @@ namespace BizCardSecretary.Tests
             Dictionary<string, object> first = TestData.Card("山田太郎", "テルサ商事", "");
             first.Add(BcsData.EMAIL, "taro@example.com");
             data.CreateData(first, BcsData.Status.Downloaded);
-            data.CreateData(TestData.Card("佐藤花子", "", ""), BcsData.Status.Downloaded);
+            data.CreateData(TestData.Card("佐藤花子", "ABC, \"Japan\"", ""), BcsData.Status.Downloaded);
 
             List<KeyValuePair<int, object>> reports = new List<KeyValuePair<int, object>>();
             BackgroundWorker worker = new BackgroundWorker();
@@ -59,6 +59,20 @@ namespace BizCardSecretary.Tests
             Assert.Contains("EMAIL;TYPE=INTERNAT:taro@example.com", lines);
             Assert.Contains("N;CHARSET=SHIFT_JIS:佐藤花子", lines);
             AssertAddFlagReports(reports, BcsData.Status.VcfExported);
+        }
+
+        [Fact]
+        public void CsvExportWritesAHeaderAndQuotesCommasAndQuotes()
+        {
+            string file = TestData.NewFile(".csv");
+            List<KeyValuePair<int, object>> reports = ExportTwoCards(new CsvExporter(), file);
+
+            string[] lines = File.ReadAllLines(file, Encoding.GetEncoding("shift_jis"));
+            Assert.Equal(3, lines.Length);
+            Assert.StartsWith("氏名,氏名（カナ）,会社名,", lines[0]);
+            Assert.Equal(string.Join(",", new[] { "山田太郎", "", "テルサ商事", "", "", "", "", "", "", "taro@example.com", "", "", "", "", "" }), lines[1]);
+            Assert.Equal("佐藤花子,,\"ABC, \"\"Japan\"\"\"" + new string(',', 12), lines[2]);
+            AssertAddFlagReports(reports, BcsData.Status.CsvExported);
         }
 
         [Fact]

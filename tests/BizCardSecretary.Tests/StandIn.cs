@@ -45,9 +45,18 @@ namespace BizCardSecretary.Tests
             Diesel.Instance.AddTicket(MAIL, PASSWORD, code, out payed, out uploaded, out expiration);
         }
 
+        /// <summary>Google に認証済みにする（リフレッシュトークンを設定に保存）</summary>
+        public static void SignInToGoogle()
+        {
+            string code = AuthorizationCode();
+            string json = new WebClient().UploadString(Settings.Default.GoogleOAuthUrl + "/token", "code=" + code + "&grant_type=authorization_code");
+            Settings.Default.GoogleRefreshToken = (string)((System.Collections.Hashtable)JSON.JsonDecode(json))["refresh_token"];
+        }
+
         /// <summary>ユーザーが認可ページで許可したときに表示されるコード</summary>
         public static string AuthorizationCode()
         {
+            DieselServer.Server server = Server;
             string page = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(Settings.Default.GoogleOAuthUrl + "/auth?client_id=x");
             return Regex.Match(page, "code-[0-9a-f]+").Value;
         }
