@@ -32,7 +32,9 @@ namespace BizCardSecretary
         /// </summary>
         public void BindText(string propertyName, object dataSource, string dataMember)
         {
-            _dataBindings.Add(propertyName, dataSource, dataMember);
+            Binding binding = new Binding(propertyName, dataSource, dataMember);
+            _dataBindings.Add(binding);
+            BooleanBinding.FollowChanges(binding, dataSource, dataMember);
         }
     }
 }

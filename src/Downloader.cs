@@ -332,9 +332,10 @@ namespace BizCardSecretary
             }
             catch (Exception exception)
             {
-                // Only the message reaches e.Result. Items already processed before the failure
-                // keep their changes.
+                // The message reaches both e.Result and ErrorMessage. Items already processed
+                // before the failure keep their changes.
                 e.Result = exception.Message;
+                _errorMessage = exception.Message;
                 return false;
             }
             return true;

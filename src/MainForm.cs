@@ -388,7 +388,14 @@ namespace BizCardSecretary
                         {
                             DataRow row = BcsData.Instance.GetRowById( (string)e.UserState );
 
-                            _gmailExporter.ExportOneLine( backgroundWorkerDownload, row );
+                            // The download worker may have finished already and can no longer
+                            // report, so the exported flag (10) goes through an idle worker, which
+                            // calls this handler at once.
+                            BackgroundWorker flagReporter = new BackgroundWorker();
+                            flagReporter.WorkerReportsProgress = true;
+                            flagReporter.ProgressChanged += backgroundWorkerDownload_ProgressChanged;
+
+                            _gmailExporter.ExportOneLine( flagReporter, row );
                         }
                     }
 
@@ -640,6 +647,12 @@ namespace BizCardSecretary
 
             UpdateStatusText();
             UpdateCommandStatus();
+
+            // 起動時の更新確認
+            if ( Settings.Default.CheckUpdater )
+            {
+                CheckUpdater( false );
+            }
         }
 
         private void MainForm_FormClosing( object sender, FormClosingEventArgs e )
@@ -2142,7 +2155,7 @@ namespace BizCardSecretary
 
             switch ( form.ShowDialog() )
             {
-                case DialogResult.Yes:
+                case DialogResult.OK:
                     MsgBox.ShowInfo( this, string.Format( "{0}件のアップロードが完了しました。", form.UploadedCount ) );
                     break;
 
@@ -2295,19 +2308,31 @@ namespace BizCardSecretary
 
         private void menuItemHelpCheckUpdater_Click( object sender, EventArgs e )
         {
+            CheckUpdater( true );
+        }
+
+        // 更新版を確認する。notify が false（起動時）なら更新版がある時だけ知らせる
+        private void CheckUpdater( bool notify )
+        {
             UpdaterChecker checker = new UpdaterChecker();
             UpdaterCheckingForm checkingForm = new UpdaterCheckingForm( checker );
 
             if ( checkingForm.ShowDialog() != DialogResult.OK )
             {
-                MsgBox.ShowError( this, checker.ErrorMessage );
+                if ( notify )
+                {
+                    MsgBox.ShowError( this, checker.ErrorMessage );
+                }
 
                 return;
             }
 
             if ( checker.Updater == null )
             {
-                MsgBox.ShowInfo( this, Resource.MSG_NO_UPDATER );
+                if ( notify )
+                {
+                    MsgBox.ShowInfo( this, Resource.MSG_NO_UPDATER );
+                }
 
                 return;
             }

@@ -57,77 +57,100 @@ namespace BizCardSecretary.Tests
         [Fact]
         public void DownloadReportsCommittedAndRejectedUploads()
         {
-            TestData.OpenInstances();
-            DieselServer.Server server = StandIn.Server;
-            StandIn.AccountWithCredit(3);
-            Settings.Default.CreateDataFromDiesel = true;
-            Settings.Default.DeleteFromServer = false;
-
-            // 手元にある名刺（A: テキスト化済み、C: 却下）と、手元に無い名刺（B）
-            string a = BcsData.Instance.CreateData(TestData.Card("", "", ""), BcsData.Status.Uploaded);
-            string b = Guid.NewGuid().ToString();
-            string c = BcsData.Instance.CreateData(TestData.Card("", "", ""), BcsData.Status.Uploaded);
-            foreach (string id in new[] { a, b, c })
+            // 名刺一覧は画面にもバインドされるので UI スレッドで扱う
+            Ui.Run(() =>
             {
-                Assert.True(Diesel.Instance.Upload(StandIn.MAIL, StandIn.PASSWORD, id, CardImage()), Diesel.Instance.ErrorMessage);
-            }
-            server.Diesel.Commit(a, new Dictionary<int, string> { { 1, "山田太郎" }, { 3, "テルサ商事" }, { 16, "ja" } }, "90");
-            server.Diesel.Commit(b, new Dictionary<int, string> { { 1, "佐藤花子" } }, "0");
-            server.Diesel.Reject(c, (int)Diesel.RejectedReasons.DATAFILESTATUS_REJECTED_DIRTY);
+                TestData.OpenInstances();
+                DieselServer.Server server = StandIn.Server;
+                StandIn.AccountWithCredit(3);
+                Settings.Default.CreateDataFromDiesel = true;
+                Settings.Default.DeleteFromServer = false;
 
-            List<int> codes = new List<int>();
-            Dictionary<string, Dictionary<string, object>> data = new Dictionary<string, Dictionary<string, object>>();
+                // 手元にある名刺（A: テキスト化済み、C: 却下）と、手元に無い名刺（B）
+                string a = BcsData.Instance.CreateData(TestData.Card("", "", ""), BcsData.Status.Uploaded);
+                string b = Guid.NewGuid().ToString();
+                string c = BcsData.Instance.CreateData(TestData.Card("", "", ""), BcsData.Status.Uploaded);
+                foreach (string id in new[] { a, b, c })
+                {
+                    Assert.True(Diesel.Instance.Upload(Settings.Default.MailAddress, Settings.Default.Password, id, CardImage()), Diesel.Instance.ErrorMessage);
+                }
+                server.Diesel.Commit(a, new Dictionary<int, string> { { 1, "山田太郎" }, { 3, "テルサ商事" }, { 16, "ja" } }, "90");
+                server.Diesel.Commit(b, new Dictionary<int, string> { { 1, "佐藤花子" } }, "0");
+                server.Diesel.Reject(c, (int)Diesel.RejectedReasons.DATAFILESTATUS_REJECTED_DIRTY);
+
+                List<int> codes = new List<int>();
+                Dictionary<string, Dictionary<string, object>> data = new Dictionary<string, Dictionary<string, object>>();
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.WorkerReportsProgress = true;
+                worker.ProgressChanged += (s, e) =>
+                {
+                    codes.Add(e.ProgressPercentage);
+                    Dictionary<string, object> dic = e.UserState as Dictionary<string, object>;
+                    if (dic != null)
+                    {
+                        data[e.ProgressPercentage + ":" + dic["ID"]] = new Dictionary<string, object>(dic);
+                    }
+                    if (e.ProgressPercentage == 20)
+                    {
+                        BcsData.Instance.CreateData(dic, BcsData.Status.Downloaded);
+                    }
+                };
+
+                Downloader downloader = new Downloader();
+                Assert.True(downloader.Download(worker, new DoWorkEventArgs(null)), downloader.ErrorMessage);
+
+                Assert.Equal(2, downloader.DownloadedCount);
+                Assert.Equal("山田太郎", data["21:" + a]["Name"]);
+                Assert.Equal("テルサ商事", data["21:" + a]["Company"]);
+                Assert.Equal("ja", data["21:" + a]["language"]);
+                Assert.Equal(System.Drawing.RotateFlipType.Rotate90FlipNone, data["21:" + a]["Rotation"]);
+                Assert.Equal("佐藤花子", data["20:" + b]["Name"]);
+                Assert.True(File.Exists((string)data["20:" + b]["FileName"]));
+                Assert.Equal((int)Diesel.RejectedReasons.DATAFILESTATUS_REJECTED_DIRTY, data["15:" + c]["RejectedReason"]);
+                Assert.Equal(2, codes.FindAll(code => code == 23).Count);
+            });
+        }
+
+        [Fact]
+        public void AFailedDownloadGivesItsReasonInErrorMessage()
+        {
+            DieselServer.Server server = StandIn.Server;
+            Settings.Default.MailAddress = "nobody@example.com";
             BackgroundWorker worker = new BackgroundWorker();
             worker.WorkerReportsProgress = true;
-            worker.ProgressChanged += (s, e) =>
-            {
-                codes.Add(e.ProgressPercentage);
-                Dictionary<string, object> dic = e.UserState as Dictionary<string, object>;
-                if (dic != null)
-                {
-                    data[e.ProgressPercentage + ":" + dic["ID"]] = new Dictionary<string, object>(dic);
-                }
-                if (e.ProgressPercentage == 20)
-                {
-                    BcsData.Instance.CreateData(dic, BcsData.Status.Downloaded);
-                }
-            };
+            DoWorkEventArgs e = new DoWorkEventArgs(null);
 
             Downloader downloader = new Downloader();
-            Assert.True(downloader.Download(worker, new DoWorkEventArgs(null)), downloader.ErrorMessage);
-
-            Assert.Equal(2, downloader.DownloadedCount);
-            Assert.Equal("山田太郎", data["21:" + a]["Name"]);
-            Assert.Equal("テルサ商事", data["21:" + a]["Company"]);
-            Assert.Equal("ja", data["21:" + a]["language"]);
-            Assert.Equal(System.Drawing.RotateFlipType.Rotate90FlipNone, data["21:" + a]["Rotation"]);
-            Assert.Equal("佐藤花子", data["20:" + b]["Name"]);
-            Assert.True(File.Exists((string)data["20:" + b]["FileName"]));
-            Assert.Equal((int)Diesel.RejectedReasons.DATAFILESTATUS_REJECTED_DIRTY, data["15:" + c]["RejectedReason"]);
-            Assert.Equal(2, codes.FindAll(code => code == 23).Count);
+            Assert.False(downloader.Download(worker, e));
+            Assert.Equal(Resource.ERR_DIESEL_ACCOUNTNOTFOUND, downloader.ErrorMessage);
+            Assert.Equal(Resource.ERR_DIESEL_ACCOUNTNOTFOUND, e.Result);
         }
 
         [Fact]
         public void GmailExportCreatesTheGroupAndTheContact()
         {
-            TestData.OpenInstances();
-            DieselServer.Server server = StandIn.Server;
-            StandIn.SignInToGoogle();
-            Settings.Default.GmailGroupName = "名刺";
+            // 名刺一覧は画面にもバインドされるので UI スレッドで扱う
+            Ui.Run(() =>
+            {
+                TestData.OpenInstances();
+                DieselServer.Server server = StandIn.Server;
+                StandIn.SignInToGoogle();
+                Settings.Default.GmailGroupName = "名刺";
 
-            string id = BcsData.Instance.CreateData(TestData.Card("山田太郎", "テルサ商事", ""), BcsData.Status.Downloaded);
-            List<int> codes = new List<int>();
-            BackgroundWorker worker = new BackgroundWorker();
-            worker.WorkerReportsProgress = true;
-            worker.ProgressChanged += (s, e) => codes.Add(e.ProgressPercentage);
+                string id = BcsData.Instance.CreateData(TestData.Card("山田太郎", "テルサ商事", ""), BcsData.Status.Downloaded);
+                List<int> codes = new List<int>();
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.WorkerReportsProgress = true;
+                worker.ProgressChanged += (s, e) => codes.Add(e.ProgressPercentage);
 
-            GmailExporter exporter = new GmailExporter();
-            Assert.True(exporter.OpenStream(), exporter.ErrorMessage);
-            Assert.True(exporter.ExportOneLine(worker, BcsData.Instance.GetRowById(id)), exporter.ErrorMessage);
+                GmailExporter exporter = new GmailExporter();
+                Assert.True(exporter.OpenStream(), exporter.ErrorMessage);
+                Assert.True(exporter.ExportOneLine(worker, BcsData.Instance.GetRowById(id)), exporter.ErrorMessage);
 
-            Assert.Contains("名刺", server.Google.Groups.Values);
-            Assert.Contains(server.Google.Contacts, contact => contact.Contains("山田太郎") && contact.Contains(exporter.GroupId));
-            Assert.Equal(new List<int> { BackgroundWorkerCommands.AddFlag }, codes);
+                Assert.Contains("名刺", server.Google.Groups.Values);
+                Assert.Contains(server.Google.Contacts, contact => contact.Contains("山田太郎") && contact.Contains(exporter.GroupId));
+                Assert.Equal(new List<int> { BackgroundWorkerCommands.AddFlag }, codes);
+            });
         }
 
         [Fact]

@@ -37,6 +37,12 @@ namespace BizCardSecretary.Tests
             File.Move(Path.Combine(Dir, name + ".tmp"), Path.Combine(Dir, name + ".pgm"));
         }
 
+        /// <summary>画像をグレースケールの名刺として置く</summary>
+        public static void Drop(string name, System.Drawing.Bitmap image)
+        {
+            Drop(name, image.Width, image.Height, (x, y) => image.GetPixel(x, y).G);
+        }
+
         /// <summary>暗い余白の中に白い名刺（黒い文字の帯つき）</summary>
         public static byte CardOnDarkMargin(int x, int y)
         {

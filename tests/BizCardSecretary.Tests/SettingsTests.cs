@@ -10,6 +10,7 @@ namespace BizCardSecretary.Tests
         {
             Settings.Default.UseProxy = false;
             Settings.Default.ProxyAddress = "";
+            Settings.Default.ProxyPort = "";
             Settings.Default.BackupNetworkSettings();
 
             Settings.Default.UseProxy = true;

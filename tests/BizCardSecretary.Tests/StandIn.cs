@@ -9,8 +9,6 @@ namespace BizCardSecretary.Tests
     /// </summary>
     static class StandIn
     {
-        public const string MAIL = "taro@example.com";
-        public const string PASSWORD = "secret";
         static DieselServer.Server _server;
         static int _tickets;
 
@@ -32,17 +30,17 @@ namespace BizCardSecretary.Tests
             }
         }
 
-        /// <summary>運用者がアカウントを登録し、テキスト化権を付ける</summary>
+        /// <summary>運用者が新しいアカウントを登録してテキスト化権を付け、設定をそのアカウントにする</summary>
         public static void AccountWithCredit(int count)
         {
-            Server.Diesel.RegisterAccount(MAIL, PASSWORD);
-            Settings.Default.MailAddress = MAIL;
-            Settings.Default.Password = PASSWORD;
-            string code = "TEST-" + (++_tickets);
-            Server.Diesel.RegisterTicket(code, count, 30);
+            string mail = "user" + (++_tickets) + "@example.com";
+            Server.Diesel.RegisterAccount(mail, "secret");
+            Settings.Default.MailAddress = mail;
+            Settings.Default.Password = "secret";
+            Server.Diesel.RegisterTicket("TEST-" + _tickets, count, 30);
             int payed, uploaded;
             System.DateTime expiration;
-            Diesel.Instance.AddTicket(MAIL, PASSWORD, code, out payed, out uploaded, out expiration);
+            Diesel.Instance.AddTicket(mail, "secret", "TEST-" + _tickets, out payed, out uploaded, out expiration);
         }
 
         /// <summary>Google に認証済みにする（リフレッシュトークンを設定に保存）</summary>

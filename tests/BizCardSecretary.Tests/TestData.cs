@@ -13,6 +13,7 @@ namespace BizCardSecretary.Tests
     static class TestData
     {
         public static readonly string Dir = Path.Combine(Path.GetTempPath(), "bcs-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string BinDir = Path.GetDirectoryName(typeof(TestData).Assembly.Location);
         static bool _opened;
 
         public static void OpenInstances()

@@ -16,6 +16,13 @@ namespace BizCardSecretary.Tests
         public static readonly List<string> Messages = new List<string>();
         public static bool Affirm = true;
         static BlockingCollection<Action> _queue;
+        static List<KeyValuePair<Type, Action<Form>>> _handlers = new List<KeyValuePair<Type, Action<Form>>>();
+
+        /// <summary>T の画面が表示されたら一度だけ action で操作する（モーダルな画面の操作用）</summary>
+        public static void OnDialog<T>(Action<T> action) where T : Form
+        {
+            _handlers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), form => action((T)form)));
+        }
 
         public static void Run(Action action)
         {
@@ -33,6 +40,7 @@ namespace BizCardSecretary.Tests
             {
                 Messages.Clear();
                 Affirm = true;
+                _handlers.Clear();
                 try { action(); } catch (Exception e) { error = e; }
                 done.Set();
             });
@@ -59,6 +67,14 @@ namespace BizCardSecretary.Tests
         {
             foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
             {
+                int handler = _handlers.FindIndex(pair => pair.Key == form.GetType());
+                if (handler >= 0 && form.Visible)
+                {
+                    Action<Form> action = _handlers[handler].Value;
+                    _handlers.RemoveAt(handler);
+                    action(form);
+                    continue;
+                }
                 if (form.GetType().Name != "MessageBoxForm" || !form.Visible)
                 {
                     continue;
@@ -104,18 +120,6 @@ namespace BizCardSecretary.Tests
         {
             Find<Button>(root, name).PerformClick();
             Application.DoEvents();
-        }
-
-        /// <summary>表示中のモーダルな画面が閉じたら result を返す（timer から操作する）</summary>
-        public static DialogResult ShowDialog(Form form, Action<Form> script)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) => { timer.Stop(); script(form); };
-            timer.Start();
-            DialogResult result = form.ShowDialog();
-            timer.Stop();
-            return result;
         }
     }
 }
