@@ -820,6 +820,7 @@ namespace BizCardSecretary
             this.pictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBox.TabIndex = 11;
             this.pictureBox.TabStop = false;
+            this.pictureBox.WaitOnLoad = true;
             this.pictureBox.Paint += new System.Windows.Forms.PaintEventHandler( this.pictureBox_Paint );
             // 
             // panelImageButtons

@@ -25,8 +25,25 @@ namespace BizCardSecretary
             {
                 return;
             }
-            Application.Run(new MainForm());
+            MainForm mainForm = new MainForm();
+            Application.Idle += delegate { ReleaseClosedDialogs(mainForm); };
+            Application.Run(mainForm);
             SaveData();
+        }
+
+        /// <summary>
+        /// 閉じたダイアログの所有関係を外す（Mono では所有者のあるフォームがファイナライズされると落ちるため）
+        /// </summary>
+        private static void ReleaseClosedDialogs(Form owner)
+        {
+            foreach (Form owned in owner.OwnedForms)
+            {
+                ReleaseClosedDialogs(owned);
+                if (!owned.Visible)
+                {
+                    owned.Owner = null;
+                }
+            }
         }
 
         /// <summary>
