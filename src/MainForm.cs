@@ -599,12 +599,27 @@ namespace BizCardSecretary
             dataGridView.DataSource = BindingSourceBcs.Instance;
 
             detailView.Init();
+            BcsData.Instance.RowChanged += BcsData_RowChanged;
 
             SelectDataGridViewColumnHeader();
 
             // Header auto-sizing is turned on only after the columns are set up. The designer
             // disables it during initialization.
             dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        }
+
+        private void BcsData_RowChanged( object sender, DataRowChangeEventArgs e )
+        {
+            // Mono can leave the detail view on the old values of a row that code changed (a
+            // download, for example) and write those back on the next edit, so the bound controls
+            // read the row again whenever a row changes.
+            foreach ( Control control in detailView.Controls )
+            {
+                foreach ( Binding binding in control.DataBindings )
+                {
+                    binding.ReadValue();
+                }
+            }
         }
 
         private void MainForm_Shown( object sender, EventArgs e )
@@ -693,6 +708,8 @@ namespace BizCardSecretary
 
             // デバイス監視を停止させます
             UnRegisterHwndFromDeviceInterface( _deviceNotifyPtr );
+
+            BcsData.Instance.RowChanged -= BcsData_RowChanged;
 
             // Just Bind This Form's Size and Location
             Settings.Default.WindowState = this.WindowState;

@@ -52,6 +52,19 @@ namespace BizCardSecretary.Tests
         }
 
         [Fact]
+        public void CleaningFormFeedsTheCleaningSheet()
+        {
+            Ui.Run(() =>
+            {
+                ScannerFolder.Connect();
+                ScannerFolder.Drop("cleaning", 10, 10, (x, y) => 255);
+
+                Assert.Equal(DialogResult.OK, new CleaningForm().ShowDialog());
+                Assert.False(Scanner.IsPaperOn());
+            });
+        }
+
+        [Fact]
         public void DownloadingFormFillsTheRowOfACommittedUpload()
         {
             Ui.Run(() =>

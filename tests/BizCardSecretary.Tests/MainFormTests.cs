@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,11 +15,11 @@ namespace BizCardSecretary.Tests
     /// </summary>
     public class MainFormTests
     {
-        static MainForm Open(bool autoDownload)
+        static MainForm Open(bool autoDownload, bool checkUpdater = false)
         {
             TestData.OpenInstances();
             ScannerFolder.Connect();
-            Settings.Default.CheckUpdater = false;
+            Settings.Default.CheckUpdater = checkUpdater;
             Settings.Default.AutoScanAtDeviceArrival = false;
             Settings.Default.ScanAuto = false;
             Settings.Default.DieselAuto = autoDownload;
@@ -27,6 +29,10 @@ namespace BizCardSecretary.Tests
             {
                 File.Copy(Path.Combine(TestData.BinDir, "hisyocard_new.jpg"), placeholder);
             }
+            // 前のテストの検索条件と一覧の位置を残さない（一覧の位置は全画面で共有）
+            BcsData.Instance.TextMask = "";
+            BcsData.Instance.SelectData();
+            BindingSourceBcs.Instance.Position = 0;
             MainForm form = new MainForm();
             form.Show();
             DataGridView grid = Field<DataGridView>(form, "dataGridView");
@@ -34,12 +40,40 @@ namespace BizCardSecretary.Tests
             return form;
         }
 
+        /// <summary>閉じる（一覧の位置は全画面で共有されるので、先に画面のバインディングを外す）</summary>
+        static void Close(MainForm form)
+        {
+            Unbind(form);
+            form.Close();
+        }
+
+        static void Unbind(Control control)
+        {
+            control.DataBindings.Clear();
+            if (control is DataGridView)
+            {
+                ((DataGridView)control).DataSource = null;
+            }
+            if (control is ComboBox)
+            {
+                ((ComboBox)control).DataSource = null;
+            }
+            foreach (Control child in control.Controls)
+            {
+                Unbind(child);
+            }
+        }
+
+        /// <summary>名刺をクリックしたときと同じく、その行を現在行にして選択する</summary>
         static void Select(MainForm form, string id)
         {
             DataGridView grid = Field<DataGridView>(form, "dataGridView");
-            grid.ClearSelection();
             foreach (DataGridViewRow row in grid.Rows)
             {
+                if ((string)row.Cells["ColumnId"].Value == id)
+                {
+                    grid.CurrentCell = row.Cells["ColumnId"];
+                }
                 row.Selected = (string)row.Cells["ColumnId"].Value == id;
             }
         }
@@ -59,7 +93,10 @@ namespace BizCardSecretary.Tests
         {
             TestData.OpenInstances();
             string file = TestData.NewFile(".jpg");
-            File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            using (Bitmap image = new Bitmap(40, 24))
+            {
+                image.Save(file, ImageFormat.Jpeg);
+            }
             Dictionary<string, object> card = TestData.Card(name, "", "");
             card.Add(BcsData.FILENAME, file);
             string id = BcsData.Instance.CreateData(card, status);
@@ -91,7 +128,34 @@ namespace BizCardSecretary.Tests
                 Assert.Contains("1件のアップロードが完了しました。", Ui.Messages);
                 Assert.NotNull(server.Diesel.FindUpload(id));
                 Assert.Equal(BcsData.Status.Uploaded, StatusOf(id) & BcsData.Status.Uploaded);
-                form.Close();
+                Close(form);
+            });
+        }
+
+        [Fact]
+        public void ManualScanThenDownloadShowsTheTextInTheDetailView()
+        {
+            Ui.Run(() =>
+            {
+                DieselServer.Server server = StandIn.Server;
+                StandIn.AccountWithCredit(5);
+                Settings.Default.UploadImmediately = false;
+                Settings.Default.ScanSettingCrop = true;
+                string id = Card("", BcsData.Status.Scanned | BcsData.Status.Uploaded, true);
+                server.Diesel.Commit(id, new Dictionary<int, string> { { 1, "渡辺九郎" } }, "0");
+                MainForm form = Open(false);
+                int before = BcsData.Instance.Rows.Count;
+
+                ScannerFolder.Drop("card", 200, 120, ScannerFolder.CardOnDarkMargin);
+                Menu(form, "menuItemScanManual");
+                Assert.Equal(before + 1, BcsData.Instance.Rows.Count);
+
+                Select(form, id);
+                Menu(form, "menuItemDieselManual");
+                Assert.Equal("渡辺九郎", Ui.Find<TextBox>(Field<Control>(form, "detailView"), "textBoxName").Text);
+                BindingSourceBcs.Instance.EndEdit();
+                Assert.Equal("渡辺九郎", BcsData.Instance.GetRowById(id)[BcsData.NAME]);
+                Close(form);
             });
         }
 
@@ -114,7 +178,7 @@ namespace BizCardSecretary.Tests
                 Assert.Contains(server.Google.Contacts, contact => contact.Contains("中村五郎"));
                 Menu(form, "menuItemDieselAuto");
                 Settings.Default.GmailSync = false;
-                form.Close();
+                Close(form);
             });
         }
 
@@ -141,7 +205,130 @@ namespace BizCardSecretary.Tests
                 DieselServer.DieselService.Upload upload = server.Diesel.FindUpload(id);
                 Assert.Equal("accepted", upload.Status);
                 Assert.Equal(new[] { 1, 13 }, upload.ErrorFlags);
-                form.Close();
+                Close(form);
+            });
+        }
+    
+        [Fact]
+        public void AutoScanAddsEachDroppedCardUntilStopped()
+        {
+            Ui.Run(() =>
+            {
+                Settings.Default.UploadImmediately = false;
+                Settings.Default.ScanSettingCrop = true;
+                MainForm form = Open(false);
+                int before = BcsData.Instance.Rows.Count;
+
+                Menu(form, "menuItemScanAuto");
+                ScannerFolder.Drop("card1", 200, 120, ScannerFolder.CardOnDarkMargin);
+                Ui.PumpUntil(() => BcsData.Instance.Rows.Count == before + 1);
+                ScannerFolder.Drop("card2", 200, 120, ScannerFolder.CardOnDarkMargin);
+                Ui.PumpUntil(() => BcsData.Instance.Rows.Count == before + 2);
+                Menu(form, "menuItemScanAuto");
+
+                Assert.False(Field<ToolStripMenuItem>(form, "menuItemScanAuto").Checked);
+                Close(form);
+            });
+        }
+
+        [Fact]
+        public void EditMenuRotatesAndDeletesTheSelectedCard()
+        {
+            Ui.Run(() =>
+            {
+                string id = Card("松本七郎", BcsData.Status.Scanned, false);
+                // 一覧の最後の行を消すと Mono の一覧の位置がテストをまたいで狂うので、後ろにもう1枚置く
+                Card("", BcsData.Status.Scanned, false);
+                string file = (string)BcsData.Instance.GetRowById(id)[BcsData.FILENAME];
+                MainForm form = Open(false);
+                Select(form, id);
+
+                Menu(form, "menuItemEditRotateRight");
+                Assert.Equal(RotateFlipType.Rotate90FlipNone, (RotateFlipType)BcsData.Instance.GetRowById(id)[BcsData.ROTATION]);
+                Menu(form, "menuItemEditRotateLeft");
+                Menu(form, "menuItemEditRotateLeft");
+                Assert.Equal(RotateFlipType.Rotate270FlipNone, (RotateFlipType)BcsData.Instance.GetRowById(id)[BcsData.ROTATION]);
+
+                Menu(form, "menuItemEditDelete");
+                Assert.Equal(new[] { Resource.MSG_DELETE_WANING }, Ui.Messages.ToArray());
+                Assert.Null(BcsData.Instance.GetRowById(id));
+                Assert.False(File.Exists(file));
+                Close(form);
+            });
+        }
+
+        [Fact]
+        public void SearchBoxNarrowsTheList()
+        {
+            Ui.Run(() =>
+            {
+                Card("検索用八郎", BcsData.Status.Scanned, false);
+                MainForm form = Open(false);
+
+                Field<ToolStripTextBox>(form, "textBoxSearch").Text = "検索用八郎";
+                Assert.Single(BcsData.Instance.DefaultView);
+                Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 1件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
+
+                Field<ToolStripTextBox>(form, "textBoxSearch").Text = "";
+                Assert.Equal(BcsData.Instance.Rows.Count, BcsData.Instance.DefaultView.Count);
+                Close(form);
+            });
+        }
+
+        [Fact]
+        public void CancelledPreferencesAreRolledBack()
+        {
+            Ui.Run(() =>
+            {
+                Settings.Default.UseProxy = false;
+                Settings.Default.ScanSettingBrightness = 10;
+                MainForm form = Open(false);
+                bool edited = false;
+                int defaulted = 0;
+
+                Ui.OnDialog<SystemPreferenceForm>(dialog =>
+                {
+                    Ui.Find<TabControl>(dialog, "tabControl").SelectedIndex = 2;
+                    Ui.Find<CheckBox>(dialog, "checkBoxUseProxy").Checked = true;
+                    edited = Settings.Default.UseProxy;
+                    Ui.Click(dialog, "buttonCancel");
+                });
+                Menu(form, "menuItemFileSystemPreference");
+                Assert.True(edited);
+                Assert.False(Settings.Default.UseProxy);
+
+                Ui.OnDialog<ScannerPreferenceForm>(dialog =>
+                {
+                    Ui.Click(dialog, "buttonDefault");
+                    defaulted = Settings.Default.ScanSettingBrightness;
+                    Ui.Click(dialog, "buttonCancel");
+                });
+                Menu(form, "menuItemFileScanPreference");
+                Assert.Equal(40, defaulted);
+                Assert.Equal(10, Settings.Default.ScanSettingBrightness);
+                Close(form);
+            });
+        }
+
+        [Fact]
+        public void StartupUpdateCheckSpeaksOnlyOfANewerVersion()
+        {
+            Ui.Run(() =>
+            {
+                DieselServer.Server server = StandIn.Server;
+                Settings.Default.UseProxy = true;
+                Settings.Default.ProxyAddress = "127.0.0.1";
+                Settings.Default.ProxyPort = server.Port.ToString();
+
+                server.SetUpdate(VERSION.Instance.VersionString, "BizCardSecretarySetup.exe", new byte[10]);
+                Close(Open(false, true));
+                Assert.Empty(Ui.Messages);
+
+                server.SetUpdate("9.0.0.0", "BizCardSecretarySetup.exe", new byte[10]);
+                Ui.Affirm = false;
+                Close(Open(false, true));
+                Assert.Equal(new[] { Resource.MSG_UPDATER_AVAILABLE }, Ui.Messages.ToArray());
+                Settings.Default.UseProxy = false;
             });
         }
     }

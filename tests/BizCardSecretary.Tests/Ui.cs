@@ -16,6 +16,7 @@ namespace BizCardSecretary.Tests
         public static readonly List<string> Messages = new List<string>();
         public static bool Affirm = true;
         static BlockingCollection<Action> _queue;
+        static Exception _handlerError;
         static List<KeyValuePair<Type, Action<Form>>> _handlers = new List<KeyValuePair<Type, Action<Form>>>();
 
         /// <summary>T の画面が表示されたら一度だけ action で操作する（モーダルな画面の操作用）</summary>
@@ -41,7 +42,9 @@ namespace BizCardSecretary.Tests
                 Messages.Clear();
                 Affirm = true;
                 _handlers.Clear();
+                _handlerError = null;
                 try { action(); } catch (Exception e) { error = e; }
+                error = error ?? _handlerError;
                 done.Set();
             });
             done.WaitOne();
@@ -72,7 +75,23 @@ namespace BizCardSecretary.Tests
                 {
                     Action<Form> action = _handlers[handler].Value;
                     _handlers.RemoveAt(handler);
-                    action(form);
+                    try
+                    {
+                        action(form);
+                    }
+                    catch (Exception e)
+                    {
+                        // 失敗してもテストが止まらないように閉じ、Run の最後に知らせる
+                        _handlerError = e;
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                    continue;
+                }
+                if (form is ThreadExceptionDialog)
+                {
+                    // 処理されなかった例外はテストの失敗にする
+                    _handlerError = new Exception("ThreadExceptionDialog: " + form.Text);
+                    form.DialogResult = DialogResult.Abort;
                     continue;
                 }
                 if (form.GetType().Name != "MessageBoxForm" || !form.Visible)
