@@ -1901,6 +1901,9 @@ namespace BizCardSecretary
                 return;
             }
 
+            // Mono では編集中のセルの行を消すと、その行が現在のセルのまま残り、次のクリックで落ちるため、先に編集を終える
+            dataGridView.EndEdit();
+
             // Deletes in reverse selection order. Rows are looked up by ID, so deleting one row
             // does not change which rows the others refer to.
             for ( int i = dataGridView.SelectedRows.Count - 1; i >= 0; i-- )

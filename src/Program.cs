@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
@@ -11,6 +12,9 @@ namespace BizCardSecretary
     {
         private const string BCSDATA_FILENAME = "bcsdata.xml";
         private const string OWNERDATA_FILENAME = "ownerdata.xml";
+
+        // 表示中に見たフォーム（閉じたら所有関係を外す）
+        private static readonly List<Form> _shownForms = new List<Form>();
 
         /// <summary>
         /// アプリケーションのメイン エントリ ポイントです。
@@ -25,23 +29,37 @@ namespace BizCardSecretary
             {
                 return;
             }
-            MainForm mainForm = new MainForm();
-            Application.Idle += delegate { ReleaseClosedDialogs(mainForm); };
-            Application.Run(mainForm);
+            Application.Idle += ReleaseClosedDialogs;
+            Application.Run(new MainForm());
             SaveData();
         }
 
         /// <summary>
-        /// 閉じたダイアログの所有関係を外す（Mono では所有者のあるフォームがファイナライズされると落ちるため）
+        /// 閉じたダイアログの所有関係を外す（Mono では所有者のあるフォームがファイナライズされると落ちるため）。
+        /// 所有者が何であっても外せるように、表示されたフォームを覚えておき、閉じたものと、閉じた所有フォームを外す。
         /// </summary>
-        private static void ReleaseClosedDialogs(Form owner)
+        internal static void ReleaseClosedDialogs(object sender, EventArgs e)
         {
-            foreach (Form owned in owner.OwnedForms)
+            foreach (Form form in Application.OpenForms)
             {
-                ReleaseClosedDialogs(owned);
-                if (!owned.Visible)
+                if (!_shownForms.Contains(form))
                 {
-                    owned.Owner = null;
+                    _shownForms.Add(form);
+                }
+            }
+            foreach (Form form in _shownForms.ToArray())
+            {
+                foreach (Form owned in form.OwnedForms)
+                {
+                    if (!owned.Visible)
+                    {
+                        owned.Owner = null;
+                    }
+                }
+                if (!form.Visible)
+                {
+                    form.Owner = null;
+                    _shownForms.Remove(form);
                 }
             }
         }

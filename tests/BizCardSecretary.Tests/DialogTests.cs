@@ -117,6 +117,39 @@ namespace BizCardSecretary.Tests
         }
 
         [Fact]
+        public void ADialogWithoutOwnerIsReleasedFromItsMessageBoxBeforeTheFinalizers()
+        {
+            Ui.Run(() =>
+            {
+                StandIn.AccountWithCredit(1);
+                int owned = TicketAddWithAWrongCode();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+
+                Assert.Equal(new[] { Resource.ERR_DIESEL_INVALIDTICKETCODE }, Ui.Messages.ToArray());
+                Assert.Equal(0, owned);
+                Assert.Equal(DialogResult.No, new TicketAddingForm("NO-SUCH-CODE").ShowDialog());
+            });
+        }
+
+        /// <summary>所有者なしで開いたテキスト化権の追加に誤ったコードを入れ、メッセージの後にキャンセルする。閉じた時に残っていた所有フォームの数を返す</summary>
+        static int TicketAddWithAWrongCode()
+        {
+            TicketAddForm form = new TicketAddForm();
+            // メッセージボックスを閉じるタイマーの中では次のメッセージボックスを閉じられないので、ダイアログの中から操作する
+            Ui.OnDialog<TicketAddForm>(dialog => dialog.BeginInvoke((Action)delegate
+            {
+                Ui.Find<TextBox>(dialog, "textBoxTicketCode").Text = "NO-SUCH-CODE";
+                Ui.Click(dialog, "buttonOk");
+                // メッセージの後、キャンセルを押すまでのアイドル
+                Program.ReleaseClosedDialogs(null, EventArgs.Empty);
+                Ui.Click(dialog, "buttonCancel");
+            }));
+            form.ShowDialog();
+            return form.OwnedForms.Length;
+        }
+
+        [Fact]
         public void QRCodeScanningFormReadsTheTicketCodeFromTheActivationCard()
         {
             Ui.Run(() =>

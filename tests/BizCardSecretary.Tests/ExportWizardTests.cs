@@ -76,6 +76,8 @@ namespace BizCardSecretary.Tests
                 Assert.Equal(BcsData.Status.VcfExported, StatusOf(a) & BcsData.Status.VcfExported);
                 Assert.Contains("スキップしたエクスポート済みの件数：1件", Ui.Find<Label>(wizard, "labelDone").Text);
                 wizard.Close();
+                // 閉じた一覧が名刺データの変更を受け取り続けないように外す
+                grid.DataSource = null;
                 grid.FindForm().Close();
             });
         }
@@ -99,6 +101,7 @@ namespace BizCardSecretary.Tests
                 Assert.Contains(server.Google.Contacts, contact => contact.Contains("高橋次郎"));
                 Assert.Equal(BcsData.Status.GmailExported, StatusOf(a) & BcsData.Status.GmailExported);
                 wizard.Close();
+                grid.DataSource = null;
                 grid.FindForm().Close();
             });
         }

@@ -236,9 +236,8 @@ namespace BizCardSecretary.Tests
         {
             Ui.Run(() =>
             {
+                string other = Card("", BcsData.Status.Scanned, false);
                 string id = Card("松本七郎", BcsData.Status.Scanned, false);
-                // 一覧の最後の行を消すと Mono の一覧の位置がテストをまたいで狂うので、後ろにもう1枚置く
-                Card("", BcsData.Status.Scanned, false);
                 string file = (string)BcsData.Instance.GetRowById(id)[BcsData.FILENAME];
                 MainForm form = Open(false);
                 Select(form, id);
@@ -249,10 +248,19 @@ namespace BizCardSecretary.Tests
                 Menu(form, "menuItemEditRotateLeft");
                 Assert.Equal(RotateFlipType.Rotate270FlipNone, (RotateFlipType)BcsData.Instance.GetRowById(id)[BcsData.ROTATION]);
 
+                // Mono では選ばれている行の氏名をもう一度クリックするとセルが編集中になる
+                DataGridView grid = Field<DataGridView>(form, "dataGridView");
+                grid.CurrentCell = grid.CurrentRow.Cells["ColumnName"];
+                Assert.True(grid.BeginEdit(false));
                 Menu(form, "menuItemEditDelete");
                 Assert.Equal(new[] { Resource.MSG_DELETE_WANING }, Ui.Messages.ToArray());
                 Assert.Null(BcsData.Instance.GetRowById(id));
                 Assert.False(File.Exists(file));
+
+                // 最後の行を消した後も、別の行を選んでもう一度消せる
+                Select(form, other);
+                Menu(form, "menuItemEditDelete");
+                Assert.Null(BcsData.Instance.GetRowById(other));
                 Close(form);
             });
         }

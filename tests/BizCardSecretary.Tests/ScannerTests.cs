@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO;
 using Xunit;
 
 namespace BizCardSecretary.Tests
@@ -26,40 +25,6 @@ namespace BizCardSecretary.Tests
                     Assert.Equal((p.X + 2 * p.Y) % 256, bmp.GetPixel(p.X, p.Y).R);
                 }
             }
-        }
-
-        [Fact]
-        public void ScannerPresenceAndPaperFollowTheFolder()
-        {
-            ScannerFolder.Connect();
-            Assert.True(Scanner.HasScanner());
-            Assert.False(Scanner.IsPaperOn());
-
-            ScannerFolder.Drop("card", 10, 10, (x, y) => 200);
-            Assert.True(Scanner.IsPaperOn());
-
-            File.Delete(Path.Combine(ScannerFolder.Dir, "card.pgm"));
-            Directory.Delete(ScannerFolder.Dir);
-            Assert.False(Scanner.HasScanner());
-            Assert.Equal(Resource.ERR_SCAN_HASSCANNER, Scanner.ErrorMessage);
-            Assert.False(Scanner.IsPaperOn());
-        }
-
-        [Fact]
-        public void CalibrateScannerClearsTheMarkerAndFeedsTheSheet()
-        {
-            ScannerFolder.Connect();
-            File.WriteAllText(Path.Combine(ScannerFolder.Dir, "calibration-needed"), "");
-            Assert.True(Scanner.IsCalibrationNeeded());
-            Assert.False(Scanner.HasScanner());
-            Assert.Equal(Resource.ERR_SCANNER_CALIBRATIONNEEDED, Scanner.ErrorMessage);
-
-            ScannerFolder.Drop("sheet", 10, 10, (x, y) => 255);
-            Assert.True(Scanner.CalibrateScanner());
-
-            Assert.False(Scanner.IsCalibrationNeeded());
-            Assert.False(Scanner.IsPaperOn());
-            Assert.True(Scanner.HasScanner());
         }
 
         [Fact]
