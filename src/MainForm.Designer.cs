@@ -737,6 +737,7 @@ namespace BizCardSecretary
             // 
             this.textBoxSearch.Name = "textBoxSearch";
             this.textBoxSearch.Size = new System.Drawing.Size( 150, 51 );
+            this.textBoxSearch.TextBox.MinimumSize = new System.Drawing.Size( 150, 0 );
             this.textBoxSearch.TextChanged += new System.EventHandler( this.textBoxSearch_TextChanged );
             // 
             // statusStrip
@@ -902,6 +903,7 @@ namespace BizCardSecretary
             this.dataGridView.TabIndex = 9;
             this.dataGridView.VirtualMode = true;
             this.dataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler( this.dataGridView_CellFormatting );
+            this.dataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler( this.dataGridView_CellValueChanged );
             this.dataGridView.CellToolTipTextNeeded += new System.Windows.Forms.DataGridViewCellToolTipTextNeededEventHandler( this.dataGridView_CellToolTipTextNeeded );
             this.dataGridView.SelectionChanged += new System.EventHandler( this.dataGridView_SelectionChanged );
             // 

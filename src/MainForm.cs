@@ -273,6 +273,7 @@ namespace BizCardSecretary
 
                 case 2: // データグリッドビューの位置を調整
                     BcsData.Instance.Save();
+                    UpdateStatusText();
 
                     // Finds the scanned row by ID among the displayed rows, because its index
                     // depends on the current sort and filter. If the row is filtered out, the
@@ -1261,6 +1262,15 @@ namespace BizCardSecretary
                         break;
 
                     case 20: // OwnerId フィールドのソートキーインジケータを表示
+                        // Mono の DataGridViewComboBoxCell は id をそのまま表示するので、仕分け名にする
+                        DataRow owner = row.IsNull( "OwnerId" ) ? null : OwnerData.Instance.GetRowById( (string)row["OwnerId"] );
+
+                        if ( owner != null )
+                        {
+                            e.Value = owner[OwnerData.NAME];
+                            e.FormattingApplied = true;
+                        }
+
                         if ( Settings.Default.ShowOwner && sortExpression.Contains( "OwnerId" ) )
                         {
                             e.CellStyle.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
@@ -1404,6 +1414,17 @@ namespace BizCardSecretary
             catch ( Exception ex )
             {
                 Console.WriteLine( string.Format( "{0} at dataGridView_CellFormatting", ex.Message ) );
+            }
+        }
+
+        private void dataGridView_CellValueChanged( object sender, DataGridViewCellEventArgs e )
+        {
+            // Mono の DataGridViewComboBoxCell は選んだ仕分けの表示名を書き込むので、選んだ項目の id に置き換える
+            ComboBox combo = dataGridView.EditingControl as ComboBox;
+
+            if ( e.ColumnIndex == ColumnOwner.Index && combo != null && combo.SelectedValue != null && !combo.SelectedValue.Equals( dataGridView[e.ColumnIndex, e.RowIndex].Value ) )
+            {
+                dataGridView[e.ColumnIndex, e.RowIndex].Value = combo.SelectedValue;
             }
         }
 
@@ -1581,6 +1602,8 @@ namespace BizCardSecretary
         private void textBoxSearch_TextChanged( object sender, EventArgs e )
         {
             BcsData.Instance.TextMask = this.textBoxSearch.Text;
+            // Mono の CurrencyManager は絞り込みで一覧が縮んでも位置を直さず、一覧の表示が古いまま残るので、先頭に戻してから絞り込む
+            BindingSourceBcs.Instance.Position = 0;
             BcsData.Instance.SelectData();
 
             UpdateStatusText();
@@ -1718,6 +1741,12 @@ namespace BizCardSecretary
         private void menuItemFileOwner_Click( object sender, EventArgs e )
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
+
+            // 一覧で選んだばかりの仕分けなど、編集中の値を確定してから絞り込む
+            dataGridView.EndEdit();
+            BindingSourceBcs.Instance.EndEdit();
+            // 検索と同じく、先頭に戻してから絞り込む（Mono）
+            BindingSourceBcs.Instance.Position = 0;
 
             // The menu item's Tag holds the owner id that was set when the menu was built.
             BcsData.Instance.OWnerIdMask = (string)item.Tag;
@@ -1946,6 +1975,7 @@ namespace BizCardSecretary
 
             BcsData.Instance.Save();
 
+            UpdateStatusText();
             UpdateCommandStatus();
         }
 

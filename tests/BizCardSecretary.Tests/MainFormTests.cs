@@ -225,6 +225,7 @@ namespace BizCardSecretary.Tests
                 ScannerFolder.Drop("card2", 200, 120, ScannerFolder.CardOnDarkMargin);
                 Ui.PumpUntil(() => BcsData.Instance.Rows.Count == before + 2);
                 Menu(form, "menuItemScanAuto");
+                Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 ", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
 
                 Assert.False(Field<ToolStripMenuItem>(form, "menuItemScanAuto").Checked);
                 Close(form);
@@ -256,6 +257,7 @@ namespace BizCardSecretary.Tests
                 Assert.Equal(new[] { Resource.MSG_DELETE_WANING }, Ui.Messages.ToArray());
                 Assert.Null(BcsData.Instance.GetRowById(id));
                 Assert.False(File.Exists(file));
+                Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 " + BcsData.Instance.Rows.Count + "件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
 
                 // 最後の行を消した後も、別の行を選んでもう一度消せる
                 Select(form, other);
@@ -266,15 +268,54 @@ namespace BizCardSecretary.Tests
         }
 
         [Fact]
+        public void OwnerPickedInTheListIsStoredAsItsIdAndTheOwnerMenuListsTheCard()
+        {
+            Ui.Run(() =>
+            {
+                string id = Card("山本十郎", BcsData.Status.Scanned, false);
+                OwnerData.Instance.Add("大阪支店");
+                string owner = (string)OwnerData.Instance.Select("name = '大阪支店'")[0][OwnerData.ID];
+                MainForm form = Open(false);
+                Select(form, id);
+
+                // 一覧の仕分けの欄で選ぶ
+                DataGridView grid = Field<DataGridView>(form, "dataGridView");
+                grid.CurrentCell = grid.CurrentRow.Cells["ColumnOwner"];
+                Assert.True(grid.BeginEdit(false));
+                ((ComboBox)grid.EditingControl).SelectedValue = owner;
+
+                // そのままファイル→仕分け→大阪支店
+                ToolStripMenuItem ownerMenu = Field<ToolStripMenuItem>(form, "menuItemFileOwner");
+                ownerMenu.ShowDropDown();
+                foreach (ToolStripItem item in ownerMenu.DropDownItems)
+                {
+                    if (owner.Equals(item.Tag))
+                    {
+                        item.PerformClick();
+                    }
+                }
+                Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 1件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
+                Assert.Equal(owner, BcsData.Instance.GetRowById(id)[BcsData.OWNERID]);
+                Assert.Equal("大阪支店", grid.Rows[0].Cells["ColumnOwner"].FormattedValue);
+                BcsData.Instance.OWnerIdMask = "";
+                Close(form);
+            });
+        }
+
+        [Fact]
         public void SearchBoxNarrowsTheList()
         {
             Ui.Run(() =>
             {
                 Card("検索用八郎", BcsData.Status.Scanned, false);
+                string last = Card("", BcsData.Status.Scanned, false);
                 MainForm form = Open(false);
+                // 絞り込むと消える最後の行を選んでおく
+                Select(form, last);
 
                 Field<ToolStripTextBox>(form, "textBoxSearch").Text = "検索用八郎";
                 Assert.Single(BcsData.Instance.DefaultView);
+                Assert.Equal(1, Field<DataGridView>(form, "dataGridView").Rows.Count);
                 Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 1件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
 
                 Field<ToolStripTextBox>(form, "textBoxSearch").Text = "";
