@@ -1969,8 +1969,10 @@ namespace BizCardSecretary
                     }
                 }
 
-                // Delete marks the row for removal. The Save call below commits it.
+                // Delete marks the row for removal, and AcceptChanges takes it out of the table at
+                // once (Save only writes the file), so the count and the list follow.
                 row.Delete();
+                row.AcceptChanges();
             }
 
             BcsData.Instance.Save();

@@ -239,6 +239,8 @@ namespace BizCardSecretary.Tests
             {
                 string other = Card("", BcsData.Status.Scanned, false);
                 string id = Card("松本七郎", BcsData.Status.Scanned, false);
+                // ファイルから読んだ名刺と同じく、変更のない行にしておく
+                BcsData.Instance.AcceptChanges();
                 string file = (string)BcsData.Instance.GetRowById(id)[BcsData.FILENAME];
                 MainForm form = Open(false);
                 Select(form, id);
