@@ -1969,12 +1969,14 @@ namespace BizCardSecretary
                     }
                 }
 
-                // Delete marks the row for removal, and AcceptChanges takes it out of the table at
-                // once (Save only writes the file), so the count and the list follow.
+                // Delete takes a row added in this run out of the table at once and marks a loaded
+                // row for removal.
                 row.Delete();
-                row.AcceptChanges();
             }
 
+            // AcceptChanges takes the marked rows out of the table too (Save only writes the
+            // file), so the count and the list follow.
+            BcsData.Instance.AcceptChanges();
             BcsData.Instance.Save();
 
             UpdateStatusText();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -65,16 +66,16 @@ namespace BizCardSecretary.Tests
         }
 
         /// <summary>名刺をクリックしたときと同じく、その行を現在行にして選択する</summary>
-        static void Select(MainForm form, string id)
+        static void Select(MainForm form, params string[] ids)
         {
             DataGridView grid = Field<DataGridView>(form, "dataGridView");
             foreach (DataGridViewRow row in grid.Rows)
             {
-                if ((string)row.Cells["ColumnId"].Value == id)
+                if ((string)row.Cells["ColumnId"].Value == ids[0])
                 {
                     grid.CurrentCell = row.Cells["ColumnId"];
                 }
-                row.Selected = (string)row.Cells["ColumnId"].Value == id;
+                row.Selected = Array.IndexOf(ids, row.Cells["ColumnId"].Value) >= 0;
             }
         }
 
@@ -261,10 +262,13 @@ namespace BizCardSecretary.Tests
                 Assert.False(File.Exists(file));
                 Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 " + BcsData.Instance.Rows.Count + "件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
 
-                // 最後の行を消した後も、別の行を選んでもう一度消せる
-                Select(form, other);
+                // 最後の行を消した後も、別の行を選んでもう一度消せる。この実行でスキャンした（追加状態の）名刺も一緒に消せる
+                string scanned = Card("", BcsData.Status.Scanned, false);
+                Select(form, other, scanned);
                 Menu(form, "menuItemEditDelete");
                 Assert.Null(BcsData.Instance.GetRowById(other));
+                Assert.Null(BcsData.Instance.GetRowById(scanned));
+                Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 " + BcsData.Instance.Rows.Count + "件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
                 Close(form);
             });
         }
