@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace BizCardSecretary
 {
@@ -228,8 +229,9 @@ namespace BizCardSecretary
 				{
 					// The mask becomes LIKE '%mask%' and is tested against each listed text field,
 					// joined by OR. The OR group is parenthesized so the owner condition applies to
-					// all of it.
-					String	dqniTextMask = String.Format( "LIKE '%{0}%'", _textMask.Replace( "'", "''" ) );
+					// all of it. Wildcard and bracket characters in the mask are bracketed so
+					// they match themselves.
+					String	dqniTextMask = String.Format( "LIKE '%{0}%'", Regex.Replace( _textMask, @"[\[\]\*%]", "[$0]" ).Replace( "'", "''" ) );
 
 					if ( filter != "" )
 					{

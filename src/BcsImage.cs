@@ -173,15 +173,19 @@ namespace BizCardSecretary
         /// </summary>
         public bool Save(string fileName)
         {
-            // This releases this object's handle on the source file before writing.
-            if (this._fileStream != null)
-            {
-                this._fileStream.Close();
-                this._fileStream = null;
-            }
             try
             {
-                this._bmp.Save(fileName);
+                // A bitmap built from a stream needs that stream until it is written, so it is
+                // encoded into memory first, in its own format. This then releases this object's
+                // handle on the source file before writing.
+                MemoryStream memoryStream = new MemoryStream();
+                this._bmp.Save(memoryStream, this._bmp.RawFormat);
+                if (this._fileStream != null)
+                {
+                    this._fileStream.Close();
+                    this._fileStream = null;
+                }
+                File.WriteAllBytes(fileName, memoryStream.ToArray());
             }
             catch (Exception ex)
             {

@@ -50,8 +50,8 @@ namespace BizCardSecretary
       // column from the moment it binds. Both names must match members of the owner items.
       this.comboBoxOwner.DisplayMember = "name";
       this.comboBoxOwner.ValueMember   = "id";
-      // Only the list of choices is bound here. Init binds no selected value, so the chosen
-      // category is not written back to the card record.
+      // Only the list of choices is bound here. Init binds the selected value to the card's
+      // OwnerId, so the chosen category is written back to the card record.
       this.comboBoxOwner.DataSource    = BindingSourceOwner.Instance;
     }
 
@@ -467,6 +467,7 @@ namespace BizCardSecretary
       this.textBoxAddressBuilding.DataBindings.Add("Text",     BindingSourceBcs.Instance, "AddressBuilding");
       this.textBoxMobile.DataBindings.Add         ("Text",     BindingSourceBcs.Instance, "Mobile");
       this.textBoxNote.DataBindings.Add           ("Text",     BindingSourceBcs.Instance, "Note");
+      this.comboBoxOwner.DataBindings.Add         ("SelectedValue", BindingSourceBcs.Instance, "OwnerId");
     }
 
     /// <summary>

@@ -301,10 +301,6 @@ namespace BizCardSecretary
                     // Append the title element to the created xml document.
                     doc.DocumentElement.AppendChild(titleElement);
                 
-                    // Create atom:entry and append it.
-                    XmlElement entryElement = doc.CreateElement("atom:entry", "http://www.w3.org/2005/Atom");
-                    doc.DocumentElement.AppendChild(entryElement);
-                
                     
                     WebClient webclient = new WebClient();
                     webclient.Encoding = System.Text.Encoding.GetEncoding("utf-8");

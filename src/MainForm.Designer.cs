@@ -12,6 +12,7 @@ namespace BizCardSecretary
         #region DEVIL: デバイス監視機能
 
         private const int WM_DEVICECHANGE = 0x219;
+        private const int DBT_DEVTYP_DEVICEINTERFACE = 5;
 
         [StructLayout( LayoutKind.Sequential, CharSet = CharSet.Auto )]
         public class DEV_BROADCAST_DEVICEINTERFACE
@@ -48,7 +49,8 @@ namespace BizCardSecretary
             switch ( m.Msg )
             {
                 case WM_DEVICECHANGE:
-                    if ( m.LParam != IntPtr.Zero )
+                    // ボリュームやポートの通知は別の短い構造体なので、デバイスインターフェースの通知だけを読む
+                    if ( m.LParam != IntPtr.Zero && Marshal.ReadInt32( m.LParam, 4 ) == DBT_DEVTYP_DEVICEINTERFACE )
                     {
                         DEV_BROADCAST_DEVICEINTERFACE dbdi = new DEV_BROADCAST_DEVICEINTERFACE();
                         dbdi = (DEV_BROADCAST_DEVICEINTERFACE)Marshal.PtrToStructure( m.LParam, dbdi.GetType() );

@@ -98,8 +98,8 @@ namespace BizCardSecretary
                 {
                     // The picture box binding is removed while the table changes so that it does
                     // not try to load an image file that is still being written. The finally block
-                    // always rebinds it.
-                    pictureBox.DataBindings.Clear();
+                    // always rebinds it. Both run on the UI thread, which owns the control.
+                    Invoke( (MethodInvoker)delegate { pictureBox.DataBindings.Clear(); } );
 
                     // スキャンを実行します。
                     if ( !Scanner.Scan( bcsImage, (short)Settings.Default.ScanSettingResolution, (short)Settings.Default.ScanSettingLeft, (short)Settings.Default.ScanSettingTop, (short)Settings.Default.ScanSettingRight, (short)Settings.Default.ScanSettingBottom, (short)Settings.Default.ScanSettingBrightness, (short)Settings.Default.ScanSettingContrast, (short)Settings.Default.ScanSettingGamma, (short)Settings.Default.ScanSettingHighlight, (short)Settings.Default.ScanSettingShadow ) )
@@ -236,12 +236,17 @@ namespace BizCardSecretary
                     bcsImage.Close();
 
                     // The binding is restored on every pass, including failures, so the image view
-                    // follows the grid selection again.
-                    pictureBox.DataBindings.Add(
-                        "ImageLocation",
-                        BindingSourceBcs.Instance,
-                        "FileName"
-                    );
+                    // follows the grid selection again. A download that ended meanwhile may have
+                    // bound it already, so it is cleared first.
+                    Invoke( (MethodInvoker)delegate
+                    {
+                        pictureBox.DataBindings.Clear();
+                        pictureBox.DataBindings.Add(
+                            "ImageLocation",
+                            BindingSourceBcs.Instance,
+                            "FileName"
+                        );
+                    } );
                 }
             }
         }
@@ -420,7 +425,8 @@ namespace BizCardSecretary
             // Saves even after a failure, so that rows merged before the error are kept.
             BcsData.Instance.Save();
 
-            // データバインドを初期化して表示しなおす
+            // データバインドを初期化して表示しなおす（スキャン中に戻されていれば一度外す）
+            pictureBox.DataBindings.Clear();
             pictureBox.DataBindings.Add(
                 "ImageLocation",
                 BindingSourceBcs.Instance,
@@ -613,9 +619,11 @@ namespace BizCardSecretary
         {
             // Mono can leave the detail view on the old values of a row that code changed (a
             // download, for example) and write those back on the next edit, so the bound controls
-            // read the row again whenever a row changes.
+            // read the row again whenever a row changes. The owner combo is left out: it shares its
+            // list position with the grid's owner column, which may hold a pick not yet stored.
             foreach ( Control control in detailView.Controls )
             {
+                if ( control is ComboBox ) { continue; }
                 foreach ( Binding binding in control.DataBindings )
                 {
                     binding.ReadValue();
@@ -936,13 +944,12 @@ namespace BizCardSecretary
 
             double ratioRate = 1.0;
 
-            // If either axis fits, the larger ratio is used, so the image fills that axis and can
-            // be clipped on the other. Example: a 1000×600 image in a 500×400 box gives ratios of
-            // 0.5 and 0.67, both below 1, so the smaller ratio is used and the image becomes
-            // 500×300 at a top offset of 50.
+            // Whether or not an axis fits, the smaller ratio is used, so the whole image fits the
+            // box without clipping. Example: a 1000×600 image in a 500×400 box gives ratios of
+            // 0.5 and 0.67, so the image becomes 500×300 at a top offset of 50.
             if ( ratioWidth >= 1.0 || ratioHeight >= 1.0 )
             {
-                ratioRate = Math.Max( ratioWidth, ratioHeight );
+                ratioRate = Math.Min( ratioWidth, ratioHeight );
             }
             else
             {
@@ -2112,6 +2119,8 @@ namespace BizCardSecretary
             }
             finally
             {
+                // 自動ダウンロードの終了で戻されていれば一度外す
+                pictureBox.DataBindings.Clear();
                 pictureBox.DataBindings.Add(
                     "ImageLocation",
                     BindingSourceBcs.Instance,
@@ -2193,6 +2202,8 @@ namespace BizCardSecretary
 
             BcsData.Instance.Save();
 
+            // 自動ダウンロードの終了で戻されていれば一度外す
+            pictureBox.DataBindings.Clear();
             pictureBox.DataBindings.Add(
                 "ImageLocation",
                 BindingSourceBcs.Instance,

@@ -77,8 +77,9 @@ namespace BizCardSecretary
         /// </summary>
         private void buttonRotateLeft_Click(object sender, EventArgs e)
         {
-            // This turns only the displayed image. The saved rotation setting changes only through
-            // the radio buttons and OK.
+            // This turns only the displayed image, when there is one. The saved rotation setting
+            // changes only through the radio buttons and OK.
+            if (this.pictureBox.Image == null) return;
             this.pictureBox.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
             this.pictureBox.Refresh();
         }
@@ -88,6 +89,7 @@ namespace BizCardSecretary
         /// </summary>
         private void buttonRotateRight_Click(object sender, EventArgs e)
         {
+            if (this.pictureBox.Image == null) return;
             this.pictureBox.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
             this.pictureBox.Refresh();
         }
@@ -311,9 +313,13 @@ namespace BizCardSecretary
                         try {
                             fileStream = new System.IO.FileStream(this._bcsImage.TempBmpFileName, FileMode.Open, System.IO.FileAccess.Read);
                             // The bitmap is read through a stream opened for reading only, instead
-                            // of being loaded straight from the file. This keeps the Image object
-                            // from holding the temp BMP open for as long as it lives.
-                            this.pictureBox.Image = System.Drawing.Image.FromStream(fileStream); // BMPはメモリ解放の際に排他問題がおきる
+                            // of being loaded straight from the file, and copied into memory, since
+                            // an image read from a stream needs that stream for as long as it lives.
+                            // This keeps the Image object from holding the temp BMP open.
+                            using (System.Drawing.Image image = System.Drawing.Image.FromStream(fileStream)) // BMPはメモリ解放の際に排他問題がおきる
+                            {
+                                this.pictureBox.Image = new Bitmap(image);
+                            }
                             // The new image is rotated to match the radio button currently chosen,
                             // not the saved setting. The preview therefore follows an unsaved
                             // choice.

@@ -72,6 +72,7 @@ namespace BizCardSecretary
                 // On failure DialogResult is left unset, so the form stays open for correction.
                 DialogResult = DialogResult.OK;
             }
+            ticketAddingForm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

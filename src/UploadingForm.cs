@@ -148,7 +148,8 @@ namespace BizCardSecretary
                         throw new System.Exception(Diesel.Instance.ErrorMessage);
                     }
 
-                    //アップロード完了のステータスに変更
+                    //アップロード完了のステータスに変更（12 に渡した辞書は UI スレッドが読むので別にする）
+                    args = new Dictionary<string, object>(args);
                     args.Add("UploadedTime", DateTime.UtcNow);
                     backgroundWorker.ReportProgress(13, args);
                     _uploadedCount++;

@@ -47,7 +47,8 @@ namespace BizCardSecretary
                 // WriteLine appends its own line break, so BEGIN and VERSION end up on separate
                 // lines. In the ADR line below, the components are PO box, extended, street,
                 // locality, region, postal code and country. For example, building "B1", address
-                // "A1" and postcode "100" produce ":;B1;A1;;;100;".
+                // "A1" and postcode "100" produce ":;B1;A1;;;100;". ADR and NOTE values with a line
+                // break are written as Quoted-Printable instead (see Encode).
                 _streamWriter.WriteLine ("BEGIN:VCARD" + "\r\n" +
                             "VERSION:2.1");
                 // The whole Name goes into N unsplit, with no separate family or given parts.
@@ -57,8 +58,8 @@ namespace BizCardSecretary
                 _streamWriter.WriteLine (string.Format ("SOUND:{0}", NameYomi));
                 //X-PHONETIC-LAST-NAMEがフリガナ
                 _streamWriter.WriteLine (string.Format ("X-PHONETIC-LAST-NAME;CHARSET=Shift_JIS:{0}", NameYomi));
-                //会社
-                _streamWriter.WriteLine (string.Format ("ORG;CHARSET=SHIFT_JIS:{0}", Company));
+                //会社;部署
+                _streamWriter.WriteLine (string.Format ("ORG;CHARSET=SHIFT_JIS:{0};{1}", Company, Department));
                 //肩書き
                 _streamWriter.WriteLine (string.Format ("TITLE;CHARSET=SHIFT_JIS:{0}", Title));
                 //電話
@@ -72,9 +73,9 @@ namespace BizCardSecretary
                 //Url
                 _streamWriter.WriteLine (string.Format ("URL:{0}", Url));
                 //Address
-                _streamWriter.WriteLine (string.Format ("ADR;WORK;CHARSET=SHIFT_JIS:;{0};{1};;;{2};", AddressBuilding, Address, PostCode));
+                _streamWriter.WriteLine (string.Format ("ADR;WORK;CHARSET=SHIFT_JIS{0}", Encode (string.Format (";{0};{1};;;{2};", AddressBuilding, Address, PostCode))));
                 //Memo
-                _streamWriter.WriteLine (string.Format ("NOTE;CHARSET=SHIFT_JIS:{0}", Note));
+                _streamWriter.WriteLine (string.Format ("NOTE;CHARSET=SHIFT_JIS{0}", Encode (Note)));
                 _streamWriter.WriteLine ("END:VCARD");
 
                 // Progress is reported only after END:VCARD is written. A row that throws partway
@@ -95,5 +96,22 @@ namespace BizCardSecretary
             return true;
         }
 
+        /// <summary>
+        /// 値を「:」に続けて返す。改行を含む値は、レコードを壊さないよう Shift_JIS のバイトを
+        /// Quoted-Printable にする。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <returns>パラメータの続きと値</returns>
+        private string Encode(string value)
+        {
+            if (value.IndexOfAny (new char[] { '\r', '\n' }) < 0) {
+                return ":" + value;
+            }
+            System.Text.StringBuilder encoded = new System.Text.StringBuilder (";ENCODING=QUOTED-PRINTABLE:");
+            foreach (byte b in _streamWriter.Encoding.GetBytes (value)) {
+                encoded.Append ((b < 0x20 || b == '=' || b > 0x7E) ? string.Format ("={0:X2}", b) : ((char)b).ToString ());
+            }
+            return encoded.ToString ();
+        }
     }
 }

@@ -11,12 +11,17 @@ namespace BizCardSecretary.Tests
     public class ExporterTests
     {
         /// <summary>2件の名刺を書き出し、ReportProgress の報告を集める</summary>
-        static List<KeyValuePair<int, object>> ExportTwoCards(IExporter exporter, string file)
+        static List<KeyValuePair<int, object>> ExportTwoCards(IExporter exporter, string file, string department = null, string note = null)
         {
             BcsData data = TestData.NewTable<BcsData>();
             data.Open(TestData.NewFile("bcsdata.xml"));
             Dictionary<string, object> first = TestData.Card("山田太郎", "テルサ商事", "");
             first.Add(BcsData.EMAIL, "taro@example.com");
+            if (department != null)
+            {
+                first.Add(BcsData.DEPARTMENT, department);
+                first.Add(BcsData.NOTE, note);
+            }
             data.CreateData(first, BcsData.Status.Downloaded);
             data.CreateData(TestData.Card("佐藤花子", "ABC, \"Japan\"", ""), BcsData.Status.Downloaded);
 
@@ -49,13 +54,16 @@ namespace BizCardSecretary.Tests
         public void VcfExportWritesOneCardPerRowInShiftJis()
         {
             string file = TestData.NewFile(".vcf");
-            List<KeyValuePair<int, object>> reports = ExportTwoCards(new VcfExporter(), file);
+            List<KeyValuePair<int, object>> reports = ExportTwoCards(new VcfExporter(), file, "営業部", "1st\r\n2nd=");
 
             List<string> lines = new List<string>(File.ReadAllLines(file, Encoding.GetEncoding("shift_jis")));
             Assert.Equal(2, lines.FindAll(line => line == "BEGIN:VCARD").Count);
             Assert.Equal(2, lines.FindAll(line => line == "END:VCARD").Count);
             Assert.Contains("N;CHARSET=SHIFT_JIS:山田太郎", lines);
-            Assert.Contains("ORG;CHARSET=SHIFT_JIS:テルサ商事", lines);
+            Assert.Contains("ORG;CHARSET=SHIFT_JIS:テルサ商事;営業部", lines);
+            // 改行を含むメモは Quoted-Printable で 1 行に収まる
+            Assert.Contains("NOTE;CHARSET=SHIFT_JIS;ENCODING=QUOTED-PRINTABLE:1st=0D=0A2nd=3D", lines);
+            Assert.DoesNotContain("2nd=", lines);
             Assert.Contains("EMAIL;TYPE=INTERNAT:taro@example.com", lines);
             Assert.Contains("N;CHARSET=SHIFT_JIS:佐藤花子", lines);
             AssertAddFlagReports(reports, BcsData.Status.VcfExported);

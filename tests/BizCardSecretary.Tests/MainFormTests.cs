@@ -248,6 +248,13 @@ namespace BizCardSecretary.Tests
 
                 Menu(form, "menuItemEditRotateRight");
                 Assert.Equal(RotateFlipType.Rotate90FlipNone, (RotateFlipType)BcsData.Instance.GetRowById(id)[BcsData.ROTATION]);
+                // 縦長になった画像は枠の高さに合わせて縮め、左右は余白になる
+                PictureBox pictureBox = Field<PictureBox>(form, "pictureBox");
+                using (Bitmap shown = new Bitmap(pictureBox.Width, pictureBox.Height))
+                {
+                    pictureBox.DrawToBitmap(shown, new Rectangle(0, 0, shown.Width, shown.Height));
+                    Assert.Equal(SystemColors.Control.ToArgb(), shown.GetPixel(2, shown.Height / 2).ToArgb());
+                }
                 Menu(form, "menuItemEditRotateLeft");
                 Menu(form, "menuItemEditRotateLeft");
                 Assert.Equal(RotateFlipType.Rotate270FlipNone, (RotateFlipType)BcsData.Instance.GetRowById(id)[BcsData.ROTATION]);
@@ -303,6 +310,14 @@ namespace BizCardSecretary.Tests
                 Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 1件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
                 Assert.Equal(owner, BcsData.Instance.GetRowById(id)[BcsData.OWNERID]);
                 Assert.Equal("大阪支店", grid.Rows[0].Cells["ColumnOwner"].FormattedValue);
+
+                // 詳細表示の仕分けはこの名刺の仕分けを示し、選び直すと名刺に残る
+                Control detailView = Field<Control>(form, "detailView");
+                ComboBox detailOwner = Ui.Find<ComboBox>(detailView, "comboBoxOwner");
+                Assert.Equal(owner, detailOwner.SelectedValue);
+                detailOwner.SelectedValue = "";
+                form.ValidateChildren();
+                Assert.Equal("", BcsData.Instance.GetRowById(id)[BcsData.OWNERID]);
                 BcsData.Instance.OWnerIdMask = "";
                 Close(form);
             });
@@ -354,6 +369,8 @@ namespace BizCardSecretary.Tests
 
                 Ui.OnDialog<ScannerPreferenceForm>(dialog =>
                 {
+                    // 読み取りテストの前の回転ボタンは何もしない
+                    Ui.Click(dialog, "buttonRotateLeft");
                     Ui.Click(dialog, "buttonDefault");
                     defaulted = Settings.Default.ScanSettingBrightness;
                     Ui.Click(dialog, "buttonCancel");
