@@ -90,7 +90,7 @@ namespace BizCardSecretary
                         return false;
                     }
 
-                    backgroundWorker.ReportProgress(0, string.Format("{0}/{1}を処理中", count++, all));
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.Message, string.Format("{0}/{1}を処理中", count++, all));
 
                     //1行ダウンロードする。
                     DataRow row = BcsData.Instance.GetRowById(ID);
@@ -174,7 +174,7 @@ namespace BizCardSecretary
                                 }
 
                                 // データ入力
-                                backgroundWorker.ReportProgress(20, dic);
+                                backgroundWorker.ReportProgress(BackgroundWorkerCommands.CreateNewData, dic);
 
                                 // ReportProgress returns before the handler has run on the UI
                                 // thread, so this polls every 100 ms until the handler has
@@ -207,7 +207,7 @@ namespace BizCardSecretary
                         }
 
                         // データ入力
-                        backgroundWorker.ReportProgress(21, dic);
+                        backgroundWorker.ReportProgress(BackgroundWorkerCommands.ReplaceDataByDownload, dic);
                     }
 
                     // Deletion happens only after the data has been reported. The result of Delete
@@ -221,7 +221,7 @@ namespace BizCardSecretary
                     }
 
                     // ダウンロード済み印
-                    backgroundWorker.ReportProgress(23, ID);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.DownloadedOneData, ID);
 
                     // Counts only committed items that reach this point. Skipped and rejected
                     // items are never counted.
@@ -294,7 +294,7 @@ namespace BizCardSecretary
                                 dic.Add("CreatedTime", DateTimeUtl.CreateNullDateTime());
 
                                 // データ入力
-                                backgroundWorker.ReportProgress(20, dic);
+                                backgroundWorker.ReportProgress(BackgroundWorkerCommands.CreateNewData, dic);
 
                                 while (row == null) {
                                     System.Threading.Thread.Sleep(100);
@@ -320,7 +320,7 @@ namespace BizCardSecretary
                     dic.Add("ID", ID);
                     // The enum is sent as its int value.
                     dic.Add("RejectedReason", (int)rejectReason);
-                    backgroundWorker.ReportProgress(15, dic);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.SetRejectedFlag, dic);
 
                     if (Properties.Settings.Default.DeleteFromServer) {
                         Diesel.Instance.Delete(

@@ -35,19 +35,19 @@ namespace BizCardSecretary
         {
             switch (step)
             {
-                case 15: // 却下されたデータの置き換え
+                case BackgroundWorkerCommands.SetRejectedFlag: // 却下されたデータの置き換え
                     BcsData.Instance.ReplaceData((Dictionary<string, object>)state, BcsData.Status.Downloaded | BcsData.Status.Rejected);
                     break;
 
-                case 20: // データの作成
+                case BackgroundWorkerCommands.CreateNewData: // データの作成
                     BcsData.Instance.CreateData((Dictionary<string, object>)state, BcsData.Status.Downloaded);
                     break;
 
-                case 21: // データの置き換え
+                case BackgroundWorkerCommands.ReplaceDataByDownload: // データの置き換え
                     BcsData.Instance.ReplaceData((Dictionary<string, object>)state, BcsData.Status.Downloaded);
                     break;
 
-                case 23: // Gmail直送
+                case BackgroundWorkerCommands.DownloadedOneData: // Gmail直送
                     if (Settings.Default.GmailSync)
                     {
                         if (_gmailExporter == null)
@@ -66,7 +66,7 @@ namespace BizCardSecretary
                     }
                     break;
 
-                case 10: // Gmail直送済みの印
+                case BackgroundWorkerCommands.AddFlag: // Gmail直送済みの印
                     Dictionary<string, object> flag = (Dictionary<string, object>)state;
                     BcsData.Instance.ReplaceData(flag, (BcsData.Status)flag["InternalStatus"]);
                     break;

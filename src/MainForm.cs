@@ -170,7 +170,7 @@ namespace BizCardSecretary
                     _id = "";
                     // Progress code 20 asks the UI thread to create the row. DataTable changes
                     // stay on the UI thread because the table is bound to the grid.
-                    this.backgroundWorkerScan.ReportProgress( 20, row );
+                    this.backgroundWorkerScan.ReportProgress( BackgroundWorkerCommands.CreateNewData, row );
 
                     // Busy-waits until the ProgressChanged handler for code 20 has created the row
                     // on the UI thread and stored its ID in _id. If that handler never runs, for
@@ -204,7 +204,7 @@ namespace BizCardSecretary
 
                         // Progress code 13 marks the row as uploaded on the UI thread, using the
                         // same handoff as code 20 but without a wait.
-                        this.backgroundWorkerScan.ReportProgress( 13, row );
+                        this.backgroundWorkerScan.ReportProgress( BackgroundWorkerCommands.SetUploadedFlag, row );
 
                         // チケット購入後であればテキスト権数などもチェックしておく
                         int dieselPayed;
@@ -223,13 +223,13 @@ namespace BizCardSecretary
                     }
 
                     // Progress code 2 asks the UI thread to save and select the newly scanned row.
-                    this.backgroundWorkerScan.ReportProgress( 2, _id );
+                    this.backgroundWorkerScan.ReportProgress( BackgroundWorkerCommands.SelectData, _id );
                 }
                 catch ( Exception ex )
                 {
                     // Progress code 1 carries an error message. The loop then continues with the
                     // next card instead of ending the worker.
-                    this.backgroundWorkerScan.ReportProgress( 1, ex.Message );
+                    this.backgroundWorkerScan.ReportProgress( BackgroundWorkerCommands.ShowError, ex.Message );
                 }
                 finally
                 {
@@ -258,7 +258,7 @@ namespace BizCardSecretary
             // They must match the values reported in backgroundWorkerScan_DoWork.
             switch ( e.ProgressPercentage )
             {
-                case 1: // エラーメッセージ
+                case BackgroundWorkerCommands.ShowError: // エラーメッセージ
                     // A crop failure of this specific kind offers a retry without cropping. The
                     // flag set here is read by the worker on the next card and then cleared.
                     if ( (string)e.UserState == Resource.ERR_SCAN_CROPTOOMATCH )
@@ -276,7 +276,7 @@ namespace BizCardSecretary
                     }
                     break;
 
-                case 2: // データグリッドビューの位置を調整
+                case BackgroundWorkerCommands.SelectData: // データグリッドビューの位置を調整
                     BcsData.Instance.Save();
                     UpdateStatusText();
 
@@ -298,11 +298,11 @@ namespace BizCardSecretary
 
                 // Runs on the UI thread for the scan worker. Assigning _id here releases the
                 // worker's wait loop, so this case must always set a non-empty ID.
-                case 20:
+                case BackgroundWorkerCommands.CreateNewData:
                     _id = BcsData.Instance.CreateData( (Dictionary<string, object>)e.UserState, BcsData.Status.Scanned );
                     break;
 
-                case 13:
+                case BackgroundWorkerCommands.SetUploadedFlag:
                     BcsData.Instance.ReplaceData( (Dictionary<string, object>)e.UserState, BcsData.Status.Uploaded );
                     break;
             }
@@ -352,16 +352,16 @@ namespace BizCardSecretary
             // sync for a row ID. 10 comes from GmailExporter during that sync and marks the row.
             switch ( e.ProgressPercentage )
             {
-                case 10: // Gmail直送済みの印
+                case BackgroundWorkerCommands.AddFlag: // Gmail直送済みの印
                     Dictionary<string, object> flag = (Dictionary<string, object>)e.UserState;
                     BcsData.Instance.ReplaceData( flag, (BcsData.Status)flag["InternalStatus"] );
                     break;
 
-                case 1: // エラーメッセージ
+                case BackgroundWorkerCommands.ShowError: // エラーメッセージ
                     MsgBox.ShowError( this, (string)e.UserState );
                     break;
 
-                case 15: // 破棄されたデータの置き換え
+                case BackgroundWorkerCommands.SetRejectedFlag: // 破棄されたデータの置き換え
                     // Rejected items are marked both Downloaded and Rejected. The icon and tooltip
                     // logic checks Rejected last, so it takes priority.
                     BcsData.Status internalStatus = BcsData.Status.Downloaded | BcsData.Status.Rejected;
@@ -371,15 +371,15 @@ namespace BizCardSecretary
                 case 22:
                     break;
 
-                case 20: // データの作成
+                case BackgroundWorkerCommands.CreateNewData: // データの作成
                     BcsData.Instance.CreateData( (Dictionary<string, object>)e.UserState, BcsData.Status.Downloaded );
                     break;
 
-                case 21: // データの置き換え
+                case BackgroundWorkerCommands.ReplaceDataByDownload: // データの置き換え
                     BcsData.Instance.ReplaceData( (Dictionary<string, object>)e.UserState, BcsData.Status.Downloaded );
                     break;
 
-                case 23: // Gmail直送
+                case BackgroundWorkerCommands.DownloadedOneData: // Gmail直送
                     if ( Settings.Default.GmailSync )
                     {
                         // The exporter is created once and reused for the rest of the session.

@@ -229,7 +229,7 @@ namespace BizCardSecretary
             {
                 // While no card is present, this reports every 0.5 s. That keeps the prompt shown
                 // and cancellation checked at that rate.
-                this.backgroundWorkerScan.ReportProgress(0, Resource.MSG_INSERT_BUSINESSCARD);
+                this.backgroundWorkerScan.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_INSERT_BUSINESSCARD);
                 waiting = true;
                 // キャンセル
                 if (this.backgroundWorkerScan.CancellationPending) 
@@ -246,7 +246,7 @@ namespace BizCardSecretary
                 Thread.Sleep(1000);             // 挿入してからスキャナーが準備できるまでの待ち時間
             }
             // スキャナー処理
-            this.backgroundWorkerScan.ReportProgress(0, Resource.MSG_SCANNING_BUSINESSCARD);
+            this.backgroundWorkerScan.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_SCANNING_BUSINESSCARD);
             // One BcsImage is created on first scan and reused afterwards. The completion handler
             // reads its temp file name after each scan.
             if (this._bcsImage == null)
@@ -272,7 +272,7 @@ namespace BizCardSecretary
         {
             switch (e.ProgressPercentage) 
             {
-                case 0:    // 「名刺を台の上にセットするのをお待ちします・・・」
+                case BackgroundWorkerCommands.Message:    // 「名刺を台の上にセットするのをお待ちします・・・」
                     // Only progress 0 is handled, and its UserState must be a string. Refresh
                     // repaints the label at once.
                     this.labelMessage.Text = (String)e.UserState;
@@ -357,7 +357,7 @@ namespace BizCardSecretary
             Boolean waiting = false;
             while (!Scanner.IsPaperOn()) 
             {
-                this.backgroundWorkerCalibrate.ReportProgress(0, Resource.MSG_INSERT_CALIBRATION_PAPER);
+                this.backgroundWorkerCalibrate.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_INSERT_CALIBRATION_PAPER);
                 waiting = true;
                 // キャンセル
                 if (this.backgroundWorkerCalibrate.CancellationPending) 
@@ -372,7 +372,7 @@ namespace BizCardSecretary
                 Thread.Sleep(1000);             // 挿入してからスキャナーが準備できるまでの待ち時間
             }
             // スキャナー校正処理
-            this.backgroundWorkerCalibrate.ReportProgress(0, Resource.MSG_SCANNER_CALIBRATING);
+            this.backgroundWorkerCalibrate.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_SCANNER_CALIBRATING);
             // The Boolean result is read in the completion handler. On false, the message comes
             // from Scanner.ErrorMessage.
             e.Result = Scanner.CalibrateScanner();

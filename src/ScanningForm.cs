@@ -88,7 +88,7 @@ namespace BizCardSecretary
                     }
 
                     // 名刺置いてね表示
-                    backgroundWorker.ReportProgress(0, Resource.MSG_INSERT_BUSINESSCARD);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_INSERT_BUSINESSCARD);
                     notified = true;
 
                     Thread.Sleep(100);
@@ -101,7 +101,7 @@ namespace BizCardSecretary
                     Thread.Sleep(800);
                 }
 
-                backgroundWorker.ReportProgress(0, Resource.MSG_SCANNING_BUSINESSCARD);
+                backgroundWorker.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_SCANNING_BUSINESSCARD);
 
                 // スキャナにより、撮影
                 if (!Scanner.Scan(bcsImage,
@@ -155,7 +155,7 @@ namespace BizCardSecretary
                 // The row is created by ProgressChanged on the UI thread. The worker polls _id
                 // every 100 ms until that handler has stored the new ID.
                 _id = "";
-                backgroundWorker.ReportProgress(20, data);
+                backgroundWorker.ReportProgress(BackgroundWorkerCommands.CreateNewData, data);
 
                 while (_id == "")
                 {
@@ -165,7 +165,7 @@ namespace BizCardSecretary
                 // アップロードモードが有効？
                 if (Properties.Settings.Default.UploadImmediately)
                 {
-                    backgroundWorker.ReportProgress(0, Resource.MSG_UPLOADING);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.Message, Resource.MSG_UPLOADING);
 
                     // Uploads under the row's ID and the FileName stored in the database.
                     DataRow row = BcsData.Instance.GetRowById(_id);
@@ -183,7 +183,7 @@ namespace BizCardSecretary
                     data.Clear();
                     data.Add("ID", _id);
                     data.Add("UploadedTime", DateTime.UtcNow);
-                    backgroundWorker.ReportProgress(13, data);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.SetUploadedFlag, data);
                 }
             }
             catch (Exception ex)
@@ -205,19 +205,19 @@ namespace BizCardSecretary
             // scanned row, 13 records the upload.
             switch (e.ProgressPercentage)
             {
-                case 0:
+                case BackgroundWorkerCommands.Message:
                     // メッセージ
                     labelMessage.Text = (String)e.UserState;
                     // Repaints the label immediately instead of waiting for the next paint.
                     labelMessage.Refresh();
                     break;
 
-                case 20:
+                case BackgroundWorkerCommands.CreateNewData:
                     // スキャン完了
                     _id = BcsData.Instance.CreateData((Dictionary<String, Object>)e.UserState, BcsData.Status.Scanned);
                     break;
 
-                case 13:
+                case BackgroundWorkerCommands.SetUploadedFlag:
                     // アップロード完了
                     BcsData.Instance.ReplaceData((Dictionary<String, Object>)e.UserState, BcsData.Status.Uploaded);
                     break;

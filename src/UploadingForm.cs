@@ -122,7 +122,7 @@ namespace BizCardSecretary
                     }
 
                     //フォームに経過通知
-                    backgroundWorker.ReportProgress(0, string.Format("{0}/{1}を処理中", i++, total));
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.Message, string.Format("{0}/{1}を処理中", i++, total));
                     string id = (string)row.Cells["ColumnId"].Value;
 
                     System.Data.DataRow bcsDataRow = BcsData.Instance.GetRowById(id);
@@ -135,7 +135,7 @@ namespace BizCardSecretary
                     args.Add("ID", id);
 
                     //アップロード中ステータスに変更
-                    backgroundWorker.ReportProgress(12, args);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.SetUploadingFlag, args);
 
                     //アップロードの実行
                     string fileName = (string)bcsDataRow["FileName"];
@@ -151,7 +151,7 @@ namespace BizCardSecretary
                     //アップロード完了のステータスに変更（12 に渡した辞書は UI スレッドが読むので別にする）
                     args = new Dictionary<string, object>(args);
                     args.Add("UploadedTime", DateTime.UtcNow);
-                    backgroundWorker.ReportProgress(13, args);
+                    backgroundWorker.ReportProgress(BackgroundWorkerCommands.SetUploadedFlag, args);
                     _uploadedCount++;
                 }
             }
@@ -181,18 +181,18 @@ namespace BizCardSecretary
             switch (e.ProgressPercentage)
             {
                 //フォームの経過表示ラベルを変更
-                case 0:
+                case BackgroundWorkerCommands.Message:
                     labelProgress.Text = (string)e.UserState;
                     labelProgress.Refresh();
                     break;
 
                 //アップロード中
-                case 12:
+                case BackgroundWorkerCommands.SetUploadingFlag:
                     BcsData.Instance.ReplaceData((Dictionary<string, object>)e.UserState, BcsData.Status.Uploading);
                     break;
 
                 //アップロード完了
-                case 13:
+                case BackgroundWorkerCommands.SetUploadedFlag:
                     BcsData.Instance.ReplaceData((Dictionary<string, object>)e.UserState, BcsData.Status.Uploaded);
                     break;
             }

@@ -85,7 +85,7 @@ namespace BizCardSecretary
                 dic.Add ("ID", row ["ID"]);
                 dic.Add ("InternalStatus", BcsData.Status.VcfExported);
 
-                backgroundWorker.ReportProgress (10, dic);
+                backgroundWorker.ReportProgress (BackgroundWorkerCommands.AddFlag, dic);
             }
             catch (Exception exception) {
                 // Any failure makes only this row return false. The message is kept for the caller

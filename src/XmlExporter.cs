@@ -278,7 +278,7 @@ namespace BizCardSecretary
                 // exported.
                 data.Add("ID", row["ID"]);
                 data.Add("InternalStatus", BcsData.Status.XmlExported);
-                backgroundWorker.ReportProgress(10, data);
+                backgroundWorker.ReportProgress(BackgroundWorkerCommands.AddFlag, data);
             }
             catch (Exception ex)
             {
