@@ -107,7 +107,7 @@ namespace BizCardSecretary
 		}
 
 		// 検索所有者ID
-		public String OWnerIdMask
+		public String OwnerIdMask
 		{
 			get { return _ownerIdMask; }
 			set { _ownerIdMask = value; }
@@ -231,7 +231,7 @@ namespace BizCardSecretary
 					// joined by OR. The OR group is parenthesized so the owner condition applies to
 					// all of it. Wildcard and bracket characters in the mask are bracketed so
 					// they match themselves.
-					String	dqniTextMask = String.Format( "LIKE '%{0}%'", Regex.Replace( _textMask, @"[\[\]\*%]", "[$0]" ).Replace( "'", "''" ) );
+					String	likeTextMask = String.Format( "LIKE '%{0}%'", Regex.Replace( _textMask, @"[\[\]\*%]", "[$0]" ).Replace( "'", "''" ) );
 
 					if ( filter != "" )
 					{
@@ -242,7 +242,7 @@ namespace BizCardSecretary
 					(
 						"({0} {16} OR {1} {16} OR {2} {16} OR {3} {16} OR {4} {16} OR {5} {16} OR {6} {16} OR {7} {16} OR {8} {16} OR {9} {16} OR {10} {16} OR {11} {16} OR {12} {16} OR {13} {16} OR {14} {16} OR {15} {16})"
 					,	FILENAME, NAME, NAME_YOMI, COMPANY, COMPANY_YOMI, DEPARTMENT, TITLE, PHONE, FAX, EMAIL, URL, POSTCODE, ADDRESS, ADDRESS_BUILDING, MOBILE, NOTE
-					,	dqniTextMask
+					,	likeTextMask
 					);
 				}
 				
@@ -385,7 +385,7 @@ namespace BizCardSecretary
 		}
 		
 		// 新規ファイル名を作成する
-		public String CreateNerFileFullPath()
+		public String CreateNewFileFullPath()
 		{
 			DateTime now = DateTime.Now;
 

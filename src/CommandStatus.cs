@@ -79,15 +79,15 @@ namespace BizCardSecretary
             }
         }
 
-        private bool _fileSnerPreference;
+        private bool _fileScannerPreference;
         public bool FileScannerPreference
         {
-            get { return _fileSnerPreference; }
+            get { return _fileScannerPreference; }
             set
             {
-                if ( _fileSnerPreference!=value )
+                if ( _fileScannerPreference!=value )
                 {
-                    _fileSnerPreference = value;
+                    _fileScannerPreference = value;
                     OnPropertyChanged(FILE_SCANNERPREFERENCE);
                 }
             }
@@ -493,7 +493,7 @@ namespace BizCardSecretary
             // Starting state for File: export is off, and every other File command is on.
             _fileExport = false;
             _fileSystemPreference = true;
-            _fileSnerPreference = true;
+            _fileScannerPreference = true;
             _fileOwner = true;
             _fileOwnerPreference = true;
             _fileGmailSync = true;

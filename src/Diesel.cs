@@ -61,7 +61,7 @@ namespace BizCardSecretary
             RESULT_TICKETCODE_ALREADY_USED = 112,
             RESULT_FILEID_ALREADY_USED = 121,
             RESULT_FILEID_NOT_FOUND = 122,
-            RESULT_NO_TICKET_REAMINED = 131,
+            RESULT_NO_TICKET_REMAINED = 131,
             RESULT_DATE_EXPIRED = 132,
         }
 
@@ -87,8 +87,8 @@ namespace BizCardSecretary
         /// </summary>
         private struct Requests
         {
-            public const string ACTIVATTION = "Activation";
-            public const string CHEKCACCOUNT = "CheckAccount";
+            public const string ACTIVATION = "Activation";
+            public const string CHECKACCOUNT = "CheckAccount";
             public const string ADDTICKET = "AddTicket";
             public const string CHECKCLIENT = "CheckClient";
             public const string GETFILEIDLIST = "GetFileIDList";
@@ -161,7 +161,7 @@ namespace BizCardSecretary
 
             try
             {
-                XmlDocument requestDoc = CreateXmlDocument(Requests.CHEKCACCOUNT);
+                XmlDocument requestDoc = CreateXmlDocument(Requests.CHECKACCOUNT);
                 XmlElement rootElement = requestDoc.DocumentElement;
                 XmlElement mailAddressElement = requestDoc.CreateElement("mailaddress");
                 mailAddressElement.InnerText = mailAddress;
@@ -1287,7 +1287,7 @@ namespace BizCardSecretary
                 case ErrorCodes.RESULT_FILEID_NOT_FOUND:
                     s = Resource.ERR_DIESEL_FILEIDNOTFOUND;
                     break;
-                case ErrorCodes.RESULT_NO_TICKET_REAMINED:
+                case ErrorCodes.RESULT_NO_TICKET_REMAINED:
                     s = Resource.ERR_DIESEL_NOTICKET;
                     break;
                 case ErrorCodes.RESULT_DATE_EXPIRED:
@@ -1296,7 +1296,7 @@ namespace BizCardSecretary
                 default:
                     // The numeric code is formatted into the unknown-error resource. This keeps
                     // unlisted server codes visible to the user instead of hiding them.
-                    s = string.Format(Resource.ERR_DIESEL_UNKNONW, errorCode);
+                    s = string.Format(Resource.ERR_DIESEL_UNKNOWN, errorCode);
                     break;
             }
             return s;

@@ -96,12 +96,12 @@ namespace BizCardSecretary
                     DataRow row = BcsData.Instance.GetRowById(ID);
 
                     // フィルターチェック
-                    if ((row != null) && (BcsData.Instance.OWnerIdMask != "")) {
+                    if ((row != null) && (BcsData.Instance.OwnerIdMask != "")) {
                         // The owner filter applies only to rows that already exist locally, so new
                         // rows are created whatever their owner. OwnerId must be a string here,
                         // and a DBNull goes to the catch block.
                         string OwnerID = (string)row["OwnerId"];
-                        if (OwnerID != BcsData.Instance.OWnerIdMask) {
+                        if (OwnerID != BcsData.Instance.OwnerIdMask) {
                             continue;
                         }
                     }
@@ -125,7 +125,7 @@ namespace BizCardSecretary
 
                             if (dic.ContainsKey("binaryData")) {
                                 // 画像データ作成
-                                string fileName = BcsData.Instance.CreateNerFileFullPath();
+                                string fileName = BcsData.Instance.CreateNewFileFullPath();
 
                                 // The server's FileName is replaced by the local path of the saved
                                 // image.
@@ -241,9 +241,9 @@ namespace BizCardSecretary
                 foreach (string ID in Diesel.Instance.FileIDList) {
                     DataRow row = BcsData.Instance.GetRowById(ID);
                     // フィルターチェック
-                    if ((row != null) && (BcsData.Instance.OWnerIdMask != "")) {
+                    if ((row != null) && (BcsData.Instance.OwnerIdMask != "")) {
                         string OwnerID = (string)row["OwnerId"];
-                        if (OwnerID != BcsData.Instance.OWnerIdMask) {
+                        if (OwnerID != BcsData.Instance.OwnerIdMask) {
                             continue;
                         }
                     }
@@ -262,7 +262,7 @@ namespace BizCardSecretary
 
                             if (dic.ContainsKey("binaryData")) {
                                 // 画像データ作成
-                                string fileName = BcsData.Instance.CreateNerFileFullPath();
+                                string fileName = BcsData.Instance.CreateNewFileFullPath();
 
                                 if (dic.ContainsKey("FileName")) {
                                     dic.Remove("FileName");

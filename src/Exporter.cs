@@ -14,7 +14,7 @@ namespace BizCardSecretary
     {
         protected string _ext;
         protected BcsData.Status _flag;
-        protected bool _selectedOny;
+        protected bool _selectedOnly;
         protected bool _ignoreExportedItem;
         protected string _filter;
         protected string _fileName;
@@ -48,10 +48,10 @@ namespace BizCardSecretary
         }
         public bool SelectedOnly {
             get {
-                return _selectedOny;
+                return _selectedOnly;
             }
             set {
-                _selectedOny = value;
+                _selectedOnly = value;
             }
         }
         public bool IgnoreExportedItem {

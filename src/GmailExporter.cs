@@ -43,7 +43,7 @@ namespace BizCardSecretary
         }
 
         /// <summary>
-        /// Authorizarion Token
+        /// Authorization Token
         /// </summary>
         private string _authToken;
         public string AuthToken

@@ -37,7 +37,7 @@ namespace BizCardSecretary
         }
 
         [ DllImport( "DeviceRegister.dll", CallingConvention = CallingConvention.StdCall ) ]
-        static extern IntPtr RegisterDeviceInterfaceToHwnd( IntPtr hWnd, ref IntPtr deviceNofity );
+        static extern IntPtr RegisterDeviceInterfaceToHwnd( IntPtr hWnd, ref IntPtr deviceNotify );
 
         [ DllImport( "DeviceRegister.dll", CallingConvention = CallingConvention.StdCall ) ]
         static extern void UnRegisterHwndFromDeviceInterface( IntPtr deviceNotify );
@@ -170,7 +170,7 @@ namespace BizCardSecretary
             this.textBoxSearch = new System.Windows.Forms.ToolStripTextBox();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabelCount = new BizCardSecretary.BindableToolStripStatusLabel();
-            this.statusLabelLasDownloadTime = new BizCardSecretary.BindableToolStripStatusLabel();
+            this.statusLabelLastDownloadTime = new BizCardSecretary.BindableToolStripStatusLabel();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.splitter2 = new System.Windows.Forms.Splitter();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -746,7 +746,7 @@ namespace BizCardSecretary
             // 
             this.statusStrip.Items.AddRange( new System.Windows.Forms.ToolStripItem[] {
             this.statusLabelCount,
-            this.statusLabelLasDownloadTime} );
+            this.statusLabelLastDownloadTime} );
             this.statusStrip.Location = new System.Drawing.Point( 0, 360 );
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size( 850, 22 );
@@ -758,11 +758,11 @@ namespace BizCardSecretary
             this.statusLabelCount.Size = new System.Drawing.Size( 0, 17 );
             this.statusLabelCount.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // statusLabelLasDownloadTime
+            // statusLabelLastDownloadTime
             // 
-            this.statusLabelLasDownloadTime.Name = "statusLabelLasDownloadTime";
-            this.statusLabelLasDownloadTime.Size = new System.Drawing.Size( 0, 17 );
-            this.statusLabelLasDownloadTime.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.statusLabelLastDownloadTime.Name = "statusLabelLastDownloadTime";
+            this.statusLabelLastDownloadTime.Size = new System.Drawing.Size( 0, 17 );
+            this.statusLabelLastDownloadTime.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // splitter1
             // 
@@ -1191,7 +1191,7 @@ namespace BizCardSecretary
 
         private System.Windows.Forms.StatusStrip statusStrip;
         private BindableToolStripStatusLabel statusLabelCount;
-        private BindableToolStripStatusLabel statusLabelLasDownloadTime;
+        private BindableToolStripStatusLabel statusLabelLastDownloadTime;
         private System.Windows.Forms.DataGridView dataGridView;
 
         private System.Windows.Forms.ContextMenuStrip contextMenuStripDataGrid;

@@ -51,10 +51,10 @@ namespace BizCardSecretary
                     return;
                 }
 
-                // recoverd becomes true only if the loop had to wait for paper. A card that was
+                // recovered becomes true only if the loop had to wait for paper. A card that was
                 // already present is scanned at once, while a card that was just inserted gets the
                 // settling delay below.
-                bool recoverd = false;
+                bool recovered = false;
 
                 // Polls every 100 ms for a card, checking cancellation and whether the scanner is
                 // still connected on each pass. If the device is removed, the worker ends as
@@ -78,13 +78,13 @@ namespace BizCardSecretary
                         return;
                     }
 
-                    recoverd = true;
+                    recovered = true;
 
                     // 名刺がセットされるまで待機します。
                     Thread.Sleep( 100 );
                 }
 
-                if ( recoverd )
+                if ( recovered )
                 {
                     // 名刺がセットされてからしばらく経ってからスキャンを開始（回転待ち）
                     Thread.Sleep( 800 );
@@ -140,7 +140,7 @@ namespace BizCardSecretary
                     }
 
                     // 画像ファイルに出力します。
-                    string jpgFileName = BcsData.Instance.CreateNerFileFullPath();
+                    string jpgFileName = BcsData.Instance.CreateNewFileFullPath();
 
                     // The JPEG path comes from BcsData. bcsImage.JpegFileName, not the requested
                     // path, is what gets stored in the row.
@@ -162,7 +162,7 @@ namespace BizCardSecretary
                     row.Add( "Rotation", Settings.Default.ScanSettingRotateFlipType );
                     // New scans take the owner filter that is currently selected, so they stay
                     // visible under that filter.
-                    row.Add( "OwnerId", BcsData.Instance.OWnerIdMask );
+                    row.Add( "OwnerId", BcsData.Instance.OwnerIdMask );
 
                     // _id is reset to empty before reporting so the wait loop below can tell when
                     // the UI thread has assigned the new row's ID. CreateData must never return an
@@ -523,7 +523,7 @@ namespace BizCardSecretary
             buttonGmailSync.BindBoolean( "Checked", _commandStatus, "GmailSyncMode", false );
 
             statusLabelCount.BindText( "Text", _commandStatus, "StatusCount" );
-            statusLabelLasDownloadTime.BindText( "Text", _commandStatus, "LastDownloadedTime" );
+            statusLabelLastDownloadTime.BindText( "Text", _commandStatus, "LastDownloadedTime" );
 
             // Columns are defined in the designer and mapped by name, so the table must contain
             // every DataPropertyName used below.
@@ -800,7 +800,7 @@ namespace BizCardSecretary
 
                 item.Tag = owner["id"];
 
-                if ( BcsData.Instance.OWnerIdMask == (string)owner["id"] )
+                if ( BcsData.Instance.OwnerIdMask == (string)owner["id"] )
                 {
                     item.Checked = true;
                 }
@@ -956,16 +956,16 @@ namespace BizCardSecretary
                 ratioRate = Math.Min( ratioWidth, ratioHeight );
             }
 
-            double newWidht = orgWidth * ratioRate;
+            double newWidth = orgWidth * ratioRate;
             double newHeight = orgHeight * ratioRate;
 
             // location
-            double newLeft = ( maxWidth - newWidht ) / 2;
+            double newLeft = ( maxWidth - newWidth ) / 2;
             double newTop = ( maxHeight - newHeight ) / 2;
 
             graph.DrawImage(
                 image,
-                new Rectangle( (int)newLeft, (int)newTop, (int)newWidht, (int)newHeight )
+                new Rectangle( (int)newLeft, (int)newTop, (int)newWidth, (int)newHeight )
             );
 
             image.Dispose();
@@ -1756,7 +1756,7 @@ namespace BizCardSecretary
             BindingSourceBcs.Instance.Position = 0;
 
             // The menu item's Tag holds the owner id that was set when the menu was built.
-            BcsData.Instance.OWnerIdMask = (string)item.Tag;
+            BcsData.Instance.OwnerIdMask = (string)item.Tag;
             BcsData.Instance.SelectData();
 
             UpdateStatusText();
@@ -1932,7 +1932,7 @@ namespace BizCardSecretary
 
         private void menuItemEditDelete_Click( object sender, EventArgs e )
         {
-            if ( MsgBox.ShowWarning( this, Resource.MSG_DELETE_WANING ) != DialogResult.OK )
+            if ( MsgBox.ShowWarning( this, Resource.MSG_DELETE_WARNING ) != DialogResult.OK )
             {
                 return;
             }

@@ -145,12 +145,12 @@ namespace BizCardSecretary {
         }
         
         /// <summary>
-        /// The key is spelled UNKNONW in both the property and the lookup; renaming one without the
-        /// other turns the message into null.
+        /// The property and the lookup use the same key; renaming one without the other turns
+        /// the message into null.
         /// </summary>
-        internal static string ERR_DIESEL_UNKNONW {
+        internal static string ERR_DIESEL_UNKNOWN {
             get {
-                return ResourceManager.GetString("ERR_DIESEL_UNKNONW", resourceCulture);
+                return ResourceManager.GetString("ERR_DIESEL_UNKNOWN", resourceCulture);
             }
         }
         
@@ -376,12 +376,11 @@ namespace BizCardSecretary {
         }
         
         /// <summary>
-        /// The key is spelled WANING in both places; it is a separate entry from
-        /// MSG_OWNER_DELETE_WARNING.
+        /// A separate entry from MSG_OWNER_DELETE_WARNING.
         /// </summary>
-        internal static string MSG_DELETE_WANING {
+        internal static string MSG_DELETE_WARNING {
             get {
-                return ResourceManager.GetString("MSG_DELETE_WANING", resourceCulture);
+                return ResourceManager.GetString("MSG_DELETE_WARNING", resourceCulture);
             }
         }
         

@@ -136,7 +136,7 @@ namespace BizCardSecretary
                    }
                 }
                 
-                string jpgFileFullPath = BcsData.Instance.CreateNerFileFullPath();
+                string jpgFileFullPath = BcsData.Instance.CreateNewFileFullPath();
 
                 // JPGファイルの作成
                 if (!bcsImage.CreateJpgFile(jpgFileFullPath))
@@ -150,7 +150,7 @@ namespace BizCardSecretary
                 data.Add("UploadedTime", DateTimeUtl.CreateNullDateTime());
                 data.Add("DigitizedTime", DateTimeUtl.CreateNullDateTime());
                 data.Add("Rotation", Properties.Settings.Default.ScanSettingRotateFlipType);
-                data.Add("OwnerId", BcsData.Instance.OWnerIdMask);
+                data.Add("OwnerId", BcsData.Instance.OwnerIdMask);
 
                 // The row is created by ProgressChanged on the UI thread. The worker polls _id
                 // every 100 ms until that handler has stored the new ID.

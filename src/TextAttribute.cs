@@ -58,7 +58,7 @@ namespace BizCardSecretary
         /// Backs Mobile. Unlike the fields above, these also have initialisers, and the constructor
         /// assigns them again.
         /// </summary>
-        private String _modile;
+        private String _mobile;
         private String _url = "";
         private String _note = "";
         private String _language = "";
@@ -142,7 +142,7 @@ namespace BizCardSecretary
             _addressBuilding = "";
             _phone        = "";
             _fax          = "";
-            _modile       = "";
+            _mobile       = "";
             _email        = "";
             _url          = "";
             _note         = "";
@@ -352,14 +352,14 @@ namespace BizCardSecretary
         public String Mobile
         {
             set {
-                if (value != _modile)
+                if (value != _mobile)
                 {
-                    _modile = value;
+                    _mobile = value;
                     OnPropertyChanged("Mobile");
                 }
             }
             get {
-                return _modile;
+                return _mobile;
             }
         }
         

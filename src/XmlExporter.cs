@@ -84,9 +84,9 @@ namespace BizCardSecretary
                     // without a Name is not exported.
                     if (nameYomi != "")
                     {
-                        XmlAttribute xmlPronanciationAtt = _xml.CreateAttribute("pronunciation");
-                        xmlPronanciationAtt.Value = (string)row["NameYomi"];
-                        xmlFullName.Attributes.Append(xmlPronanciationAtt);
+                        XmlAttribute xmlPronunciationAtt = _xml.CreateAttribute("pronunciation");
+                        xmlPronunciationAtt.Value = (string)row["NameYomi"];
+                        xmlFullName.Attributes.Append(xmlPronunciationAtt);
                     }
                     xmlFullName.InnerText = (string)row["Name"];
                     xmlPersonNameItem.AppendChild(xmlFullName);
@@ -109,12 +109,12 @@ namespace BizCardSecretary
                     xmlAddressLocationType.Value = "Office";
                     xmlAddressItem.Attributes.Append(xmlAddressLocationType);
 
-                    XmlElement xmlFullNamme = _xml.CreateElement("FullAddress", XMLNS);
+                    XmlElement xmlFullAddress = _xml.CreateElement("FullAddress", XMLNS);
                     // Postcode, a space, then address and building joined with no separator. For
                     // example "1234567", "A" and "B" give "1234567 AB". With no postcode the text
                     // starts with a space.
-                    xmlFullNamme.InnerText = string.Format("{0} {1}{2}", postCode, address, addressBuilding);
-                    xmlAddressItem.AppendChild(xmlFullNamme);
+                    xmlFullAddress.InnerText = string.Format("{0} {1}{2}", postCode, address, addressBuilding);
+                    xmlAddressItem.AppendChild(xmlFullAddress);
                     // The code element holds the raw PostCode text, tagged as ZIP7.
                     if (postCode != "")
                     {

@@ -40,7 +40,7 @@ namespace BizCardSecretary.Tests
             Assert.Equal("o2", data.DefaultView[0][BcsData.OWNERID]);
 
             data.TextMask = "";
-            data.OWnerIdMask = "o1";
+            data.OwnerIdMask = "o1";
             data.SelectData();
             Assert.Single(data.DefaultView);
             Assert.Equal("山田太郎", data.DefaultView[0][BcsData.NAME]);
@@ -49,7 +49,7 @@ namespace BizCardSecretary.Tests
             data.SelectData();
             Assert.Empty(data.DefaultView);
 
-            data.OWnerIdMask = "";
+            data.OwnerIdMask = "";
             data.TextMask = "";
             data.SelectData();
             Assert.Equal(2, data.DefaultView.Count);

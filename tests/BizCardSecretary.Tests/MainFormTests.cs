@@ -264,7 +264,7 @@ namespace BizCardSecretary.Tests
                 grid.CurrentCell = grid.CurrentRow.Cells["ColumnName"];
                 Assert.True(grid.BeginEdit(false));
                 Menu(form, "menuItemEditDelete");
-                Assert.Equal(new[] { Resource.MSG_DELETE_WANING }, Ui.Messages.ToArray());
+                Assert.Equal(new[] { Resource.MSG_DELETE_WARNING }, Ui.Messages.ToArray());
                 Assert.Null(BcsData.Instance.GetRowById(id));
                 Assert.False(File.Exists(file));
                 Assert.StartsWith(BcsData.Instance.Rows.Count + "件中 " + BcsData.Instance.Rows.Count + "件を表示", Field<ToolStripStatusLabel>(form, "statusLabelCount").Text);
@@ -318,7 +318,7 @@ namespace BizCardSecretary.Tests
                 detailOwner.SelectedValue = "";
                 form.ValidateChildren();
                 Assert.Equal("", BcsData.Instance.GetRowById(id)[BcsData.OWNERID]);
-                BcsData.Instance.OWnerIdMask = "";
+                BcsData.Instance.OwnerIdMask = "";
                 Close(form);
             });
         }
