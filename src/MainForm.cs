@@ -942,19 +942,10 @@ namespace BizCardSecretary
             double ratioWidth = maxWidth / orgWidth;
             double ratioHeight = maxHeight / orgHeight;
 
-            double ratioRate = 1.0;
-
             // Whether or not an axis fits, the smaller ratio is used, so the whole image fits the
             // box without clipping. Example: a 1000×600 image in a 500×400 box gives ratios of
             // 0.5 and 0.67, so the image becomes 500×300 at a top offset of 50.
-            if ( ratioWidth >= 1.0 || ratioHeight >= 1.0 )
-            {
-                ratioRate = Math.Min( ratioWidth, ratioHeight );
-            }
-            else
-            {
-                ratioRate = Math.Min( ratioWidth, ratioHeight );
-            }
+            double ratioRate = Math.Min( ratioWidth, ratioHeight );
 
             double newWidth = orgWidth * ratioRate;
             double newHeight = orgHeight * ratioRate;
